@@ -1,0 +1,8 @@
+/// <summary>
+/// The server methods that the client requests: each is the code of a NetCmd command.
+/// </summary>
+public static class @base
+{
+	public const int SERVER_METHOD_LOGON = (int)NetCmd.SERVER_CMD_LOGON;
+	public const int SERVER_METHOD_CHANGENICK = (int)NetCmd.SERVER_CMD_CHANGENICK;
+}
