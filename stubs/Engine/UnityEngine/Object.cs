@@ -141,7 +141,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
     }
 
-    public class Transform : Component
+    public class Transform : Component, IEnumerable
     {
         Transform _parent;
         internal readonly List<Transform> children = new List<Transform>();
@@ -183,6 +183,9 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
         public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
+        public void Rotate(Vector3 eulerAngles) => Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z);
+        /// <summary>foreach over a transform walks its children as they are when it starts.</summary>
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
     [AttributeUsage(AttributeTargets.Field)]

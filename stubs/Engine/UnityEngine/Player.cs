@@ -116,7 +116,10 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying;
-        public void Play() { isPlaying = true; Debug.Log("AudioSource.Play: " + (clip ? clip.name : name) + " at " + volume); }
+        float playedAt;
+        /// <summary>The playback position in seconds.</summary>
+        public float time => isPlaying ? Time.time - playedAt : 0f;
+        public void Play() { isPlaying = true; playedAt = Time.time; Debug.Log("AudioSource.Play: " + (clip ? clip.name : name) + " at " + volume); }
         public void Stop() => isPlaying = false;
     }
 }
