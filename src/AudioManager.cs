@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -9,4 +10,23 @@ public class AudioManager : MonoBehaviour
 	public float MusicVolume = 1f;
 	public float EffectVolume = 1f;
 	public float VoiceVolume = 1f;
+
+	// Plays the sound object of that name at the effect volume, stopping it after lastTime when that is positive.
+	public IEnumerator CastEffectAudio(string name, float lastTime)
+	{
+		GameObject soundObj = GameObject.Find(name);
+		AudioSource source = soundObj != null ? soundObj.GetComponent<AudioSource>() : null;
+		if (source == null)
+		{
+			yield break;
+		}
+		source.volume = EffectVolume;
+		source.Stop();
+		source.Play();
+		if (lastTime > 0f)
+		{
+			yield return new WaitForSeconds(lastTime);
+			source.Stop();
+		}
+	}
 }
