@@ -103,7 +103,7 @@ namespace UnityEngine
             g.transform.localPosition = transform.localPosition;
             g.transform.localRotation = transform.localRotation;
             g.transform.localScale = transform.localScale;
-            if (parent != null) g.transform.parent = parent;
+            if (parent != null) g.transform.SetParent(parent, false);
             foreach (var c in components.Where(c => !(c is Transform) && !c.destroyed))
             {
                 var n = (Component)Activator.CreateInstance(c.GetType());
@@ -152,7 +152,21 @@ namespace UnityEngine
         public Transform parent
         {
             get => _parent;
-            set { _parent?.children.Remove(this); _parent = value; value?.children.Add(this); }
+            set => SetParent(value, true);
+        }
+        /// <summary>Moves the transform under parent; with worldPositionStays its world place, turn and size stay.</summary>
+        public void SetParent(Transform parent, bool worldPositionStays)
+        {
+            Vector3 pos = position, scale = lossyScale;
+            Quaternion rot = rotation;
+            _parent?.children.Remove(this);
+            _parent = parent;
+            parent?.children.Add(this);
+            if (!worldPositionStays) return;
+            position = pos;
+            rotation = rot;
+            Vector3 s = parent == null ? Vector3.one : parent.lossyScale;
+            localScale = new Vector3(s.x == 0 ? 0 : scale.x / s.x, s.y == 0 ? 0 : scale.y / s.y, s.z == 0 ? 0 : scale.z / s.z);
         }
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
