@@ -1,11 +1,162 @@
+using System;
+using System.Reflection;
+using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
 /// The screens' manager on "Data Logic Root": finds the UI objects and holds the screens and shared parts.
+/// The screens and parts are set in the scene; a screen is shown or hidden by the name of its field.
 /// </summary>
 [System.Serializable]
 public class NL2DBaseUIManager : MonoBehaviour
 {
 	public Camera UICamera;
 	public AudioListener UIListener;
+
+	public PackNet PlayerNet;
+	public AudioManager Sound;
+	public Guide GuideUI;
+	public NL2DTopUI TopUI;
+	public NL2DDownUI DownUI;
+	public NL2DSetUI SetUI;
+	public NL2DExitUI ExitUI;
+	public NL2DBaseUI PositionUI;
+	public NL2DMainPageUI MainPageUI;
+	public NL2DWorldGlobalUI WorldGlobalUI;
+	public NL2DCardBookUI CardBookUI;
+	public NL2DFriendListUI FriendListUI;
+	public NL2DTDMainUI TDMainUI;
+	public NL2DShopUI ShopUI;
+	public NL2DArenaUI ArenaUI;
+	public NL2DLevelupUI LevelupUI;
+	public NL2DVIPUI VIPUI;
+	public NL2DInfoUI InfoUI;
+
+	/// <summary>The effect shown on a widget whose value changed, and the screen effects by number.</summary>
+	public GameObject ChangeEffectObject;
+	public GameObject[] EffectObjectArr;
+	/// <summary>The login scene, where Relogon goes back to.</summary>
+	public string LogonLevelName = string.Empty;
+	/// <summary>Whether card screens may show their controls; a panel over them turns it off.</summary>
+	public bool ShowControl = true;
+
+	/// <summary>The screens that CloseAllCardUI and CloseAllMainUI hide, by field name; the bottom bar goes with the card screens.</summary>
+	static readonly string[] CardUINames = { "PositionUI", "PositionSelectUI", "CardInfoUI", "CardPackUI", "CardQualityUI", "CardSkillUI",
+		"CardUpdateUI", "CardRebornUI", "CardBookUI", "SkillPackUI", "SkillInfoUI", "SkillUpdateUI", "DownUI" };
+	static readonly string[] MainUINames = { "MainPageUI", "WorldGlobalUI", "WorldAreaUI", "WorldMapUI", "FriendListUI", "TDMainUI", "ShopUI", "ArenaUI" };
+
+	[NonSerialized]
+	public NL2DBaseUI LastBackUI;
+	[NonSerialized]
+	public kt LastBackFunc;
+
+	public GameObject FindTopObject(string name)
+	{
+		return FindUIObject(null, name);
+	}
+
+	/// <summary>The object at path under root, or from the top of the scene when root is null; a trailing "/" is allowed.</summary>
+	public GameObject FindUIObject(GameObject root, string path)
+	{
+		path = path.TrimEnd('/');
+		if (root == null)
+			return GameObject.Find(path);
+		Transform t = root.transform.Find(path);
+		return (t == null) ? null : t.gameObject;
+	}
+
+	public Component FindUIComponent(GameObject root, string path, string type)
+	{
+		GameObject obj = FindUIObject(root, path);
+		return (obj == null) ? null : obj.GetComponent(type);
+	}
+
+	/// <summary>
+	/// Sets a widget's value: a label's text, a slider's value, a texture's image. When check is true and the
+	/// old value differs from the new one, the change effect plays on the widget (if showeffect).
+	/// </summary>
+	public void SetCompValue(object oldValue, object newValue, object check, object comp, string type, bool showeffect)
+	{
+		Component widget = comp as Component;
+		if (widget == null)
+			return;
+		if (type == "UILabel")
+			((UILabel)widget).text = (newValue == null) ? string.Empty : (string)RuntimeServices.Coerce(newValue, typeof(string));
+		else if (type == "UISlider")
+			((UIProgressBar)widget).value = Convert.ToSingle(newValue);
+		else if (type == "UITexture")
+			((UITexture)widget).mainTexture = newValue as Texture;
+		if (showeffect && RuntimeServices.EqualityOperator(check, true) && !RuntimeServices.EqualityOperator(oldValue, newValue) && ChangeEffectObject != null) {
+			GameObject effect = (GameObject)Instantiate(ChangeEffectObject);
+			effect.transform.parent = widget.transform;
+		}
+	}
+
+	NL2DBaseUI GetUI(string name)
+	{
+		FieldInfo field = GetType().GetField(name);
+		return (field == null) ? null : field.GetValue(this) as NL2DBaseUI;
+	}
+
+	/// <summary>Shows or hides the screen held in the field of that name.</summary>
+	public void ShowUI(string name, bool active)
+	{
+		NL2DBaseUI ui = GetUI(name);
+		if (ui != null)
+			ui.ShowUI(active);
+	}
+
+	public void CloseAllCardUI()
+	{
+		foreach (string name in CardUINames)
+			ShowUI(name, false);
+	}
+
+	public void CloseAllMainUI()
+	{
+		foreach (string name in MainUINames)
+			ShowUI(name, false);
+	}
+
+	/// <summary>Gives the top bar's back button to a screen and its handler; the one it served before is kept for BindBackBtnToLast.</summary>
+	public void BindBackBtn(NL2DBaseUI ui, kt func)
+	{
+		TopUI.InitUI();
+		NL2DButtonUI button = TopUI.BackButton;
+		if (button.NowUI != ui) {
+			LastBackUI = button.NowUI;
+			LastBackFunc = button.NowFunc;
+		}
+		button.NowUI = ui;
+		button.InitButton(func);
+	}
+
+	/// <summary>Gives the back button back to the screen it served before.</summary>
+	public void BindBackBtnToLast()
+	{
+		TopUI.InitUI();
+		TopUI.BackButton.NowUI = LastBackUI;
+		TopUI.BackButton.InitButton(LastBackFunc);
+	}
+
+	/// <summary>True when the player may act now: not while a request is pending.</summary>
+	public bool CheckAction(string action, int param)
+	{
+		return PlayerNet == null || !PlayerNet.OnRequest;
+	}
+
+	/// <summary>Plays screen effect id.</summary>
+	public void ShowEffect(int id)
+	{
+		if (EffectObjectArr == null || id < 0 || id >= EffectObjectArr.Length || EffectObjectArr[id] == null)
+			return;
+		GameObject effect = (GameObject)Instantiate(EffectObjectArr[id]);
+		effect.transform.parent = transform;
+	}
+
+	/// <summary>Back to the login scene.</summary>
+	public void Relogon()
+	{
+		Application.LoadLevelAsync(LogonLevelName);
+	}
 }

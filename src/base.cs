@@ -5,4 +5,5 @@ public static class @base
 {
 	public const int SERVER_METHOD_LOGON = (int)NetCmd.SERVER_CMD_LOGON;
 	public const int SERVER_METHOD_CHANGENICK = (int)NetCmd.SERVER_CMD_CHANGENICK;
+	public const int SERVER_METHOD_CHECKCDKEY = (int)NetCmd.SERVER_CMD_CHECKCDKEY;
 }

@@ -49,7 +49,7 @@ namespace UnityEngine
         /// <summary>Clears the scene for a new run: every object, routine and clock.</summary>
         public static void Reset()
         {
-            foreach (var g in objects) g.destroyed = true;
+            foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             objects.Clear(); routines.Clear(); destroyQueue.Clear();
             Time.time = 0; frameCount = 0; Quit = false;
         }

@@ -1,0 +1,28 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The arena, opened from the System button of the bottom bar.
+/// </summary>
+[System.Serializable]
+public class NL2DArenaUI : NL2DBaseUI
+{
+	public string UIObjectName = "Arena UI";
+
+	/// <summary>Readies the arena and shows it.</summary>
+	public new IEnumerator SetData()
+	{
+		ShowUI(true);
+		yield break;
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The level-up notice, opened by the top bar when the level rises.
+/// </summary>
+[System.Serializable]
+public class NL2DLevelupUI : NL2DBaseUI
+{
+	public string UIObjectName = "Levelup UI";
+
+	public void SetData(int oldlv, int newlv)
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The home page, opened from the bottom bar.
+/// </summary>
+[System.Serializable]
+public class NL2DMainPageUI : NL2DBaseUI
+{
+	public string UIObjectName = "Main Page UI";
+
+	public override void SetData()
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The tower, opened from the bottom bar.
+/// </summary>
+[System.Serializable]
+public class NL2DTDMainUI : NL2DBaseUI
+{
+	public string UIObjectName = "TD Main UI";
+
+	public override void SetData()
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The VIP screen, kept fresh by the top bar.
+/// </summary>
+[System.Serializable]
+public class NL2DVIPUI : NL2DBaseUI
+{
+	public string UIObjectName = "VIP UI";
+
+	public void Fresh()
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}
