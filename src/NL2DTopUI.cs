@@ -124,10 +124,9 @@ public class NL2DTopUI : NL2DBaseUI {
 		}
 		bool showeffect = false;
 		Array tmpData = PlayerDataArrOnShow;
-		PlayerDataArrOnShow = dataArr;
+		// Only the first call has no previous array: then the "old" values are the new ones.
+		if(tmpData == null)PlayerDataArrOnShow = dataArr;
 		showeffect = true;
-		// PlayerDataArrOnShow was already replaced by dataArr above, so every "old" value read
-		// from it equals the new one; only tmpData keeps the previous array.
 		int tmpOldLV = RuntimeServices.UnboxInt32(PlayerDataArrOnShow[4]);
 		int tmpNewLV = RuntimeServices.UnboxInt32(dataArr[4]);
 		int tmpTestLV = tmpNewLV;

@@ -28,15 +28,14 @@ public class PlayerNetData : MonoBehaviour
 	public static int  GetPlayerLVMaxExp (int  lv)
 	{
 		InitManager ();
-		// The experience cap for level lv is read from entry lv + 1, so the array needs at least
-		// lv + 2 entries.
-		return PlayerInfoManager.LevelUpExpArr [lv + 1];
+		// The experience cap for level lv is entry lv, one entry a level like the action cap.
+		return PlayerInfoManager.LevelUpExpArr [lv];
 	}
 
 	public static int  GetPlayerLVMaxAction (int  lv)
 	{
 		InitManager ();
-		// The action cap uses entry lv directly, one index lower than the experience lookup.
+		// The action cap uses entry lv directly, as the experience lookup does.
 		return PlayerInfoManager.LevelUpActionArr [lv];
 	}
 }
