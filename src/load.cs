@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using LitJson;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 
 [Serializable]
 public class load : MonoBehaviour

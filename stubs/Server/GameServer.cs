@@ -48,6 +48,7 @@ namespace Stubs
 
         partial void AnswerGame(string path, HttpListenerRequest request, ref string reply)
         {
+            if (path == "servers") reply = ServerList();
             if (path != "game") return;
             if (commands.Count == 0) Register();
             var q = request.QueryString;
@@ -76,10 +77,10 @@ namespace Stubs
 
         static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text))).ToLowerInvariant();
 
-        static bool PassAccepted(JsonObject player, string pass)
+        bool PassAccepted(JsonObject player, string pass)
         {
             string password = (string)player["password"];
-            return pass == password || pass == Md5(password);
+            return pass == password || pass == Md5(password) || CredentialAccepted(player, pass);
         }
 
         /// <summary>Registers the handlers of every part of the game server.</summary>

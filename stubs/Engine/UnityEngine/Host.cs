@@ -52,6 +52,7 @@ namespace UnityEngine
             foreach (var g in objects) g.destroyed = true;
             objects.Clear(); routines.Clear(); destroyQueue.Clear();
             Time.time = 0; frameCount = 0; Quit = false;
+            SignIn.Reset();
         }
 
         static object Call(MonoBehaviour b, string method)
