@@ -141,7 +141,7 @@ static class Program
 		}
 
 		string shown = string.Empty;
-		bool pressed = false, named = false, down = false, tips = !args.Contains("--tips");
+		bool pressed = false, named = false, down = false, tipsDone = !args.Contains("--tips");
 		bool ended = Host.RunUntil(() => {
 			if (ld.StatLabel.text != shown)
 				Console.WriteLine("status: " + (shown = ld.StatLabel.text));
@@ -155,15 +155,17 @@ static class Program
 				Click(ld.CancelButtonObject);
 				return down = true;
 			}
-			if (!tips && ld.ButtonRootObject.activeInHierarchy) {
-				foreach (GameObject button in new[] { ld.ForeShowRightObject, ld.ForeShowLeftObject }.Concat(ld.ShowBtn)) {
+			if (!tipsDone && ld.ButtonRootObject.activeInHierarchy) {
+				foreach (GameObject button in new[] { ld.ForeShowRightObject, ld.ForeShowLeftObject }) {
 					Click(button);
 					for (int i = 0; i < 30; i++)
 						Host.Frame();
-					Console.WriteLine("tip: " + ld.HeadLabel.text + " " + ld.HeadInfoLabel.text + " | cards x "
+					Console.WriteLine("tip: " + ld.HeadLabel.text + " " + ld.HeadInfoLabel.text + " | cards x@scale "
 						+ string.Join(" ", ld.ForeShowBackObject.Select(o => o.transform.localPosition.x + "@" + o.transform.localScale.x)));
 				}
-				tips = true;
+				foreach (GameObject button in ld.ShowBtn)
+					Click(button);
+				tipsDone = true;
 			}
 			if (!pressed) {
 				if (ld.UseStartParam)
