@@ -48,6 +48,15 @@ public class NL2DBaseUI : MonoBehaviour
 		yield break;
 	}
 
+	/// <summary>Finds the manager on "Data Logic Root" and the screen's top object of that name, where not set.</summary>
+	public void FindObjects(string uiObjectName)
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(uiObjectName);
+	}
+
 	public virtual void Start() { }
 	public virtual void Update() { }
 
