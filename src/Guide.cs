@@ -44,4 +44,23 @@ public class Guide : MonoBehaviour
 		PlayerPrefs.SetInt("SetAlwaysShowFilm", SetAlwaysShowFilm);
 		PlayerPrefs.Save();
 	}
+
+	// The guide's step table and title cards, handed over by GuideDataInfoInner.SetData (the same arrays).
+	public PackData PlayerPackData;
+	public PackNet PlayerPackNet;
+	public int MaxFlagNum;
+	public int MaxGuideFlagNum;
+	public int UIFlagStartNum;
+	public int SetFlagStartNum;
+	public FlagData[] FlagDataArr;
+	public int MaxTitleDataNum;
+	public TitleData[] TitleDataArr;
+	public int OnUseTitleDataNum;
+
+	/// <summary>Lets go of the title cards in hand, before new ones are handed over.</summary>
+	public void ReleaseTitleData()
+	{
+		TitleDataArr = null;
+		OnUseTitleDataNum = 0;
+	}
 }
