@@ -14,6 +14,7 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public AudioListener UIListener;
 
 	public PackNet PlayerNet;
+	public PackData PlayerPackData;
 	public AudioManager Sound;
 	public Guide GuideUI;
 	public NL2DTopUI TopUI;
@@ -21,6 +22,16 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public NL2DSetUI SetUI;
 	public NL2DExitUI ExitUI;
 	public NL2DBaseUI PositionUI;
+	public NL2DPositionSelectUI PositionSelectUI;
+	public NL2DCardInfoUI CardInfoUI;
+	public NL2DCardPackUI CardPackUI;
+	public NL2DCardQualityUI CardQualityUI;
+	public NL2DCardSkillUI CardSkillUI;
+	public NL2DCardUpdateUI CardUpdateUI;
+	public NL2DCardRebornUI CardRebornUI;
+	public NL2DSkillPackUI SkillPackUI;
+	public NL2DSkillInfoUI SkillInfoUI;
+	public NL2DSkillUpdateUI SkillUpdateUI;
 	public NL2DMainPageUI MainPageUI;
 	public NL2DWorldGlobalUI WorldGlobalUI;
 	public NL2DCardBookUI CardBookUI;
@@ -39,6 +50,9 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public string LogonLevelName = string.Empty;
 	/// <summary>Whether card screens may show their controls; a panel over them turns it off.</summary>
 	public bool ShowControl = true;
+	/// <summary>A filled battle slot opens the card's info instead of the selection; card screens show their controls only below this many card screens open.</summary>
+	public bool UsePositionInfoShowMode;
+	public int MaxShowControlUINum;
 
 	/// <summary>The screens that CloseAllCardUI and CloseAllMainUI hide, by field name; the bottom bar goes with the card screens.</summary>
 	static readonly string[] CardUINames = { "PositionUI", "PositionSelectUI", "CardInfoUI", "CardPackUI", "CardQualityUI", "CardSkillUI",
@@ -77,6 +91,13 @@ public class NL2DBaseUIManager : MonoBehaviour
 	/// </summary>
 	public void SetCompValue(object oldValue, object newValue, object check, object comp, string type, bool showeffect)
 	{
+		if (type == "CardInfoButtonTexture") {
+			// A card button shows the picture of the card type whose id is newValue; -1 shows none.
+			CardInfoContent info = PlayerPackData.GetCardInfo((int)newValue);
+			comp = ((NL2DButtonUI)comp).ButtonObject.GetComponent<UITexture>();
+			newValue = (info == null) ? null : info.Pic;
+			type = "UITexture";
+		}
 		Component widget = comp as Component;
 		if (widget == null)
 			return;
@@ -110,6 +131,18 @@ public class NL2DBaseUIManager : MonoBehaviour
 	{
 		foreach (string name in CardUINames)
 			ShowUI(name, false);
+	}
+
+	/// <summary>How many card screens are open.</summary>
+	public int GetCardStackNum()
+	{
+		int num = 0;
+		foreach (string name in CardUINames) {
+			NL2DBaseUI ui = GetUI(name);
+			if (ui != null && ui.UIObject != null && ui.UIObject.activeSelf)
+				num++;
+		}
+		return num;
 	}
 
 	public void CloseAllMainUI()

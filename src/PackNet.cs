@@ -40,6 +40,40 @@ public class PackNet : MonoBehaviour
 		OnRequest = false;
 	}
 
+	/// <summary>Takes the player record and the packs from a reply [record, cards, skills, leadership].</summary>
+	void SetPackReply()
+	{
+		PersonDataArr = LastDataArr[0] as Array;
+		GetComponent<PackData>().SetPackData(LastDataArr);
+	}
+
+	/// <summary>Raises a card's quality (subid -1) or its extra track subid (0..5) by one step (type 0) or up to ten (type 10).</summary>
+	public IEnumerator DoCardQualityUp(int type, int cardnum, int cardid, int subid)
+	{
+		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_QUALITYUPCARD, new Array(type, cardnum, cardid, subid)));
+		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
+			SetPackReply();
+	}
+
+	/// <summary>
+	/// Moves skill skillnum (id skillid) from card oldcardnum's slot pos onto card cardnum (id cardid), or takes it off
+	/// with card -1; newskillnum and newskillid name the skill for the freed slot, -1 for none.
+	/// </summary>
+	public IEnumerator DoChangeSkillEquip(int skillnum, int cardnum, int oldcardnum, int pos, int newskillnum, int skillid, int cardid, int newskillid)
+	{
+		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CHANGEPOSSKILL, new Array(skillnum, cardnum, oldcardnum, pos, newskillnum, skillid, cardid, newskillid)));
+		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
+			SetPackReply();
+	}
+
+	/// <summary>Sets a skill's protect flag (type 11) or clears it (type 10).</summary>
+	public IEnumerator DoCardProtect(int cnum, int ctype, int cid)
+	{
+		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CARDPROTECT, new Array(cnum, ctype, cid)));
+		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
+			SetPackReply();
+	}
+
 	/// <summary>
 	/// Logs on again in the session that core holds, to refresh the player record, and shows it in the top bar.
 	/// </summary>
@@ -49,6 +83,7 @@ public class PackNet : MonoBehaviour
 		if (PackStat != PackStatEnum.PACK_STAT_SUCCESS)
 			yield break;
 		PersonDataArr = LastDataArr[0] as Array;
+		GetComponent<PackData>().SetPackData(LastDataArr);
 		if (UIManager == null)
 			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
 		UIManager.TopUI.SetPlayerData(PersonDataArr);

@@ -99,8 +99,8 @@ namespace Stubs
         partial void RegisterCards();
         partial void RegisterMap();
 
-        /// <summary>LOGON: the player record, laid out as PlayerDataEnum.</summary>
-        JsonNode Logon(Request req) => new JsonArray(req.Player["record"].DeepClone());
+        /// <summary>LOGON: the player record, laid out as PlayerDataEnum, and the packs (GameServer.Cards.cs).</summary>
+        JsonNode Logon(Request req) => PackReply(req);
 
         /// <summary>The integer at index i of the request's params.</summary>
         public static int IntParam(Request req, int i) =>

@@ -22,6 +22,7 @@ public class ScreenTests : Scene
         core.Password = "secret";
         var mgr = Make<NL2DBaseUIManager>("Data Logic Root");
         mgr.PlayerNet = Make<PackNet>("data");
+        mgr.PlayerPackData = Make<PackData>("data");
         mgr.Sound = Make<AudioManager>("base");
         mgr.GuideUI = Make<Guide>("Data Logic Root");
         var info = Make<PlayerDataInfo>("Info");

@@ -1,0 +1,25 @@
+using UnityEngine;
+using Array = UnityScript.Lang.Array;
+
+/// <summary>
+/// A card's details, opened from a battle slot.
+/// </summary>
+[System.Serializable]
+public class NL2DCardInfoUI : NL2DBaseUI
+{
+	public string UIObjectName = "Card Info UI";
+
+	public void SetPosCardInfoData(Array dataArr)
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using Array = UnityScript.Lang.Array;
+
+/// <summary>
+/// Resets a card.
+/// </summary>
+[System.Serializable]
+public class NL2DCardRebornUI : NL2DBaseUI
+{
+	public string UIObjectName = "Card CardReborn UI";
+
+	public override void SetData(Array dataArr)
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

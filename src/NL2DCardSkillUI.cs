@@ -1,0 +1,25 @@
+using UnityEngine;
+using Array = UnityScript.Lang.Array;
+
+/// <summary>
+/// A card's skills, to level them up.
+/// </summary>
+[System.Serializable]
+public class NL2DCardSkillUI : NL2DBaseUI
+{
+	public string UIObjectName = "Card CardSkill UI";
+
+	public void SetData(Array cardArr, Array skillArr)
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Chooses the card for a battle slot.
+/// </summary>
+[System.Serializable]
+public class NL2DPositionSelectUI : NL2DBaseUI
+{
+	public string UIObjectName = "Card PositionSelect UI";
+
+	public void SetData(int pos)
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The skill pack: lists the player's skills.
+/// </summary>
+[System.Serializable]
+public class NL2DSkillPackUI : NL2DBaseUI
+{
+	public string UIObjectName = "Card SkillPack UI";
+
+	public override void SetData()
+	{
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}
