@@ -94,7 +94,8 @@ public class NL2DBaseUIManager : MonoBehaviour
 		if (type == "CardInfoButtonTexture") {
 			// A card button shows the picture of the card type whose id is newValue; -1 shows none.
 			CardInfoContent info = PlayerPackData.GetCardInfo((int)newValue);
-			comp = ((NL2DButtonUI)comp).ButtonObject.GetComponent<UITexture>();
+			GameObject button = ((NL2DButtonUI)comp).ButtonObject;
+			comp = (button == null) ? null : button.GetComponent<UITexture>();
 			newValue = (info == null) ? null : info.Pic;
 			type = "UITexture";
 		}

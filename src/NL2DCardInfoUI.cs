@@ -7,7 +7,7 @@ using Array = UnityScript.Lang.Array;
 [System.Serializable]
 public class NL2DCardInfoUI : NL2DBaseUI
 {
-	public string UIObjectName = "Card Info UI";
+	public string UIObjectName = "Card CardInfo UI";
 
 	public void SetPosCardInfoData(Array dataArr)
 	{

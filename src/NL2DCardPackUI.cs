@@ -7,7 +7,7 @@ using Array = UnityScript.Lang.Array;
 [System.Serializable]
 public class NL2DCardPackUI : NL2DBaseUI
 {
-	public string UIObjectName = "Card Pack UI";
+	public string UIObjectName = "Card CardPack UI";
 
 	/// <summary>A chosen card, as [data, info content, number].</summary>
 	public delegate void SelectFunc(Array dataArr);
