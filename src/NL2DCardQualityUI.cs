@@ -471,6 +471,7 @@ public class NL2DCardQualityUI : NL2DBaseUI
         DoButton.InitButton(DoUpdate);
         AllButton.InitButton(GoAll);
         TabButton.InitButton(GoTab);
+        ExtraCardSelectButton.InitButton(SelectTargetCard);
         ExtraAllButton.InitButton(ExtraGoAll);
         ExtraTabButton.InitButton(GoTab);
     }
