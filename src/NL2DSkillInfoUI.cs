@@ -183,7 +183,7 @@ public class NL2DSkillInfoUI : NL2DBaseUI
         SkillInfoContent skillInfoContent2 = skillInfoContent;
         int num = global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(array4[1]);
         int num2 = global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(array4[2]);
-        int num4 = global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(array2[0]);
+        int num4 = global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(this.SkillDataArrOnShow[2]);
         int num5 = global::Boo.Lang.Runtime.RuntimeServices.UnboxInt32(array2[4]);
         if (num2 < 0 || num < 0 || num4 < 0 || num5 < 0)
         {
