@@ -45,7 +45,9 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool active = true, keptOnLoad, isAsset;
+        /// <summary>The object's own active state; Unity 4 still lets scripts set it as the field active.</summary>
+        public bool active = true;
+        internal bool keptOnLoad, isAsset;
         public string tag = "Untagged";
         public Transform transform { get; }
 

@@ -23,6 +23,15 @@ namespace UnityScript.Lang
             set { if (index >= items.Count) length = index + 1; items[index] = value; }
         }
         public int push(object value) { items.Add(value); return items.Count; }
+        /// <summary>Removes count items from index (as far as the array goes) and gives them.</summary>
+        public Array splice(int index, int count)
+        {
+            index = System.Math.Clamp(index, 0, items.Count);
+            count = System.Math.Clamp(count, 0, items.Count - index);
+            var removed = new Array(items.GetRange(index, count).ToArray());
+            items.RemoveRange(index, count);
+            return removed;
+        }
         public IEnumerator GetEnumerator() => items.GetEnumerator();
         public override string ToString() => string.Join(",", items);
     }
