@@ -31,6 +31,7 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public NL2DLevelupUI LevelupUI;
 	public NL2DVIPUI VIPUI;
 	public NL2DInfoUI InfoUI;
+	public PackData PlayerPackData;
 
 	/// <summary>The effect shown on a widget whose value changed, and the screen effects by number.</summary>
 	public GameObject ChangeEffectObject;
