@@ -33,6 +33,21 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public NL2DInfoUI InfoUI;
 	public PackData PlayerPackData;
 
+	// The world map's screens, the battle that it starts, and where its node pictures come from.
+	public NL2DWorldAreaUI WorldAreaUI;
+	public NL2DWorldMapUI WorldMapUI;
+	public NL2DRewardUI RewardUI;
+	public NL2DWaitingUI WaitingUI;
+	public NL2DFilmUI FilmUI;
+	[NonSerialized]
+	public int OnBattleMapID;
+	[NonSerialized]
+	public int OnBattleNodeID;
+	[NonSerialized]
+	public int OnBattleMapType;
+	/// <summary>Node pictures by picture id from PackData (true), or from the map screen's own list (false).</summary>
+	public bool UseDynamicMapObj;
+
 	/// <summary>The effect shown on a widget whose value changed, and the screen effects by number.</summary>
 	public GameObject ChangeEffectObject;
 	public GameObject[] EffectObjectArr;
@@ -91,6 +106,32 @@ public class NL2DBaseUIManager : MonoBehaviour
 			GameObject effect = (GameObject)Instantiate(ChangeEffectObject);
 			effect.transform.parent = widget.transform;
 		}
+	}
+
+	/// <summary>As above; with hidenull, the widget is shown only while it has a value.</summary>
+	public void SetCompValue(object oldValue, object newValue, object check, object comp, string type, bool showeffect, bool hidenull)
+	{
+		SetCompValue(oldValue, newValue, check, comp, type, showeffect);
+		if (hidenull && comp is Component)
+			((Component)comp).gameObject.SetActive(newValue != null);
+	}
+
+	/// <summary>Sets the texture to the picture of form type of the monster at a map's node (see PackData.GetMapBossPicID).</summary>
+	public void SetUIFromMapBossPicID(UITexture tex, int mapid, int nodeid, int type, bool usestatic)
+	{
+		SetCompValue(null, PlayerPackData.GetMapBossPicID(mapid, nodeid, type, usestatic), "Texture2D", tex, "UITexture", true);
+	}
+
+	/// <summary>True when the team has no card in slots 1..6 to fight with; showinfo tells the player so.</summary>
+	public bool CheckBattleEmpty(bool showinfo)
+	{
+		UnityScript.Lang.Array team = PlayerPackData.BattleCardPackArr;
+		for (int i = 1; team != null && i <= 6 && i < team.length; i++)
+			if (team[i] is UnityScript.Lang.Array)
+				return false;
+		if (showinfo)
+			InfoUI.ShowInfo(InfoText.GetInfo().INFOTEXT_DEFAULT_ERROR_BATTLEEMPTY);
+		return true;
 	}
 
 	NL2DBaseUI GetUI(string name)

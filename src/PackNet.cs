@@ -20,6 +20,18 @@ public class PackNet : MonoBehaviour
 	public PackStatEnum PackStat;
 	[System.NonSerialized]
 	public NL2DBaseUIManager UIManager;
+	/// <summary>
+	/// The player's map save: [stat, cond, -, -, -, take], stat = [-, map, node, active 1, active 2] (the node the last
+	/// one cleared), cond the run's values, take = [sigil queue, node conditions, -, -, -, replay start queue, replay
+	/// steps, spell slots (type, level)].
+	/// </summary>
+	[System.NonSerialized]
+	public Array SaveArr;
+	/// <summary>The reply of the last story action (its first value -1 when refused), and of the last story command.</summary>
+	[System.NonSerialized]
+	public Array StorySetArr;
+	[System.NonSerialized]
+	public Array SaveCmdStat;
 
 	/// <summary>The status of the last request; clear sets it back to none once read.</summary>
 	public PackStatEnum GetPackStat(bool clear)
@@ -58,5 +70,28 @@ public class PackNet : MonoBehaviour
 	public IEnumerator DoCheckCDKey(string cdkey)
 	{
 		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CHECKCDKEY, new Array(cdkey)));
+	}
+
+	/// <summary>STORYSET: a story action (mid, sid, param) on the saved run; the reply is [StorySetArr, SaveArr].</summary>
+	public IEnumerator DoStorySet(int mid, int sid, int param)
+	{
+		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_STORYSET, new Array(mid, sid, param)));
+		if (PackStat != PackStatEnum.PACK_STAT_SUCCESS)
+			yield break;
+		StorySetArr = LastDataArr[0] as Array;
+		SaveArr = LastDataArr[1] as Array;
+	}
+
+	/// <summary>
+	/// STORY: a fight on map mapid towards node nodeid (sweep: a sweep; film: with the fight's film), or with node -1
+	/// the map's reset; the reply is [SaveCmdStat, SaveArr].
+	/// </summary>
+	public IEnumerator DoStoryFight(int nodeid, int mapid, bool sweep, bool film)
+	{
+		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_STORY, new Array(nodeid, mapid, sweep ? 1 : 0, film ? 1 : 0)));
+		if (PackStat != PackStatEnum.PACK_STAT_SUCCESS)
+			yield break;
+		SaveCmdStat = LastDataArr[0] as Array;
+		SaveArr = LastDataArr[1] as Array;
 	}
 }

@@ -6,4 +6,6 @@ public static class @base
 	public const int SERVER_METHOD_LOGON = (int)NetCmd.SERVER_CMD_LOGON;
 	public const int SERVER_METHOD_CHANGENICK = (int)NetCmd.SERVER_CMD_CHANGENICK;
 	public const int SERVER_METHOD_CHECKCDKEY = (int)NetCmd.SERVER_CMD_CHECKCDKEY;
+	public const int SERVER_METHOD_STORY = (int)NetCmd.SERVER_CMD_STORY;
+	public const int SERVER_METHOD_STORYSET = (int)NetCmd.SERVER_CMD_STORYSET;
 }

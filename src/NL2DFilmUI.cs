@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// The film screen: plays a map's title film (node -1) or a node's film, or its other cut (alt), with the
+/// handler to go back to.
+/// </summary>
+[System.Serializable]
+public class NL2DFilmUI : NL2DBaseUI
+{
+	public string UIObjectName = "Film UI";
+	[System.NonSerialized]
+	public int MapID = -1;
+	[System.NonSerialized]
+	public int NodeID = -1;
+	[System.NonSerialized]
+	public bool Alt;
+	[System.NonSerialized]
+	public kt BackFunc;
+
+	public void ShowFilm(int mapid, int nodeid, bool alt, kt backfunc)
+	{
+		MapID = mapid;
+		NodeID = nodeid;
+		Alt = alt;
+		BackFunc = backfunc;
+		ShowUI(true);
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}

@@ -1,0 +1,30 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The waiting screen shown while the game waits on the server: stat 0 is no wait (closed).
+/// </summary>
+[System.Serializable]
+public class NL2DWaitingUI : NL2DBaseUI
+{
+	public string UIObjectName = "Waiting UI";
+	[System.NonSerialized]
+	public int Stat;
+
+	public IEnumerator ShowStat(int stat)
+	{
+		Stat = stat;
+		ShowUI(stat != 0);
+		yield break;
+	}
+
+	/// <summary>Finds the screen's top object and starts closed.</summary>
+	public override void Start()
+	{
+		if (UIManager == null)
+			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
+		if (UIObject == null)
+			UIObject = UIManager.FindTopObject(UIObjectName);
+		CheckUI(false);
+	}
+}
