@@ -180,7 +180,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 			int tStartID = MapInfoData.StartID;
 			TargetID = tMaxID-1;
 
-			if (!tMapSaveActive) NowNodeID = tStartID;
+			if (!OnMapSaveActive) NowNodeID = tStartID;
 			// An out-of-range current node falls back to node 0, so the later
 			// NodeContentArr[NowNodeID] lookup stays inside the map.
 			if ((NowNodeID > TargetID)||(NowNodeID < 0)) NowNodeID = 0;
