@@ -14,7 +14,7 @@ public class WorldMapTests : Scene
     NL2DBaseUIManager mgr;
     PackData data;
     Map map;
-    readonly Dictionary<int, Texture2D> sigil = new[] { 1, 2, 3, 4, 101 }.ToDictionary(i => i, i => new Texture2D(1, 1) { name = "sigil " + i });
+    readonly Dictionary<int, Texture2D> sigil = new[] { 1, 2, 3, 101 }.ToDictionary(i => i, i => new Texture2D(1, 1) { name = "sigil " + i });
     readonly Texture2D typePic = new Texture2D(1, 1) { name = "type 101" };
     readonly Texture2D[] obj = Enumerable.Range(0, 4).Select(i => new Texture2D(1, 1) { name = "obj " + i }).ToArray();
     readonly Texture2D area = new Texture2D(1, 1) { name = "area 1" }, oldBack = new Texture2D(1, 1) { name = "old back" };
@@ -115,7 +115,7 @@ public class WorldMapTests : Scene
         map.SigilMapEffectArr = new[] { Effect("Effect/Sigil 0"), Effect("Effect/Sigil 1") };
         (map.TitleSet, map.GoldSet, map.BuffSet, map.SigilInfoSet) = (Effect("Title"), Effect("Gold"), Effect("Buff"), Effect("Sigil Info"));
         map.TitleSet.ShowLabel = Make<UILabel>(P + "Title/Name");
-        map.MapID = mapId;
+        (map.MapID, map.AreaID) = (mapId, 1);
         Host.Frame();
         map.ShowUI(true);
     }
@@ -124,7 +124,6 @@ public class WorldMapTests : Scene
     T Find<T>(string path) where T : Component => (T)GameObject.Find(P + path).GetComponent(typeof(T));
     string Text(string path) => Find<UILabel>(path + " Label").text;
     Texture Pic(UITexture tex) => tex.gameObject.activeSelf ? tex.mainTexture : null;
-    GameObject Obj(string path) => map.UIObject.transform.Find("Map Panel/" + path).gameObject;
     bool Playing(Map.MapEffectSet set) => set.RootObject.activeSelf;
     /// <summary>The requests sent so far, as "cmd param" (e.g. "6 [3,1,0,1]").</summary>
     List<string> Sent() => Printed.Split('\n').Where(l => l.StartsWith("request : ")).Select(l =>
@@ -132,7 +131,6 @@ public class WorldMapTests : Scene
         var q = System.Web.HttpUtility.ParseQueryString(new Uri(l.Substring(10).Trim()).Query);
         return q["cmd"] + " " + q["param"];
     }).ToList();
-    JsonData SavedStat => JsonMapper.ToObject(Server.Player("alice")["save"][0].ToJsonString());
     void NoSave() { var stat = (Array)mgr.PlayerNet.SaveArr[0]; stat[3] = stat[4] = -1; }
 
     [Fact]
@@ -218,5 +216,197 @@ public class WorldMapTests : Scene
         Assert.False(map.OnMapSaveActive);
         Assert.Equal(2, map.NowNodeID);
         Assert.Equal("L2", Text("Fight/Name"));
+        Assert.Equal(oldBack, map.MapBackTex.mainTexture);
+    }
+
+    [Fact]
+    public void FightSweepAndResetSendTheirStoryCommands()
+    {
+        Lay();
+        map.FreshData();
+        data.Leadership = 60;
+        Click(map.FightButton.ButtonObject);
+        Assert.Equal("leadership too low", mgr.InfoUI.InfoLabel.text);
+        data.Leadership = 30;
+        data.BattleCardPackArr = new Array(null, null);
+        Click(map.SweepButton.ButtonObject);
+        Assert.Equal("no team", mgr.InfoUI.InfoLabel.text);
+        Assert.Empty(Sent());
+
+        // No star yet: the film is forced. The server moves the run one node on.
+        data.BattleCardPackArr = new Array(null, new Array(7));
+        Click(map.FightButton.ButtonObject);
+        RunUntil(() => mgr.PlayerNet.SaveCmdStat != null);
+        Assert.Equal((1, 2, -1), (mgr.OnBattleMapID, mgr.OnBattleNodeID, mgr.OnBattleMapType));
+        Assert.Equal("6 [3,1,0,1]", Sent().Last());
+        Assert.Equal(2, (int)Server.Player("alice")["save"][0][2]);
+        Assert.Equal(2, (int)((Array)mgr.PlayerNet.SaveArr[0])[2]);
+        data.MapRecordArr = new Array(new Array(1, 1));
+        Click(map.InfoFightButton.ButtonObject);
+        RunUntil(() => !mgr.PlayerNet.OnRequest);
+        Assert.Equal("6 [3,1,0,0]", Sent().Last());
+        mgr.GuideUI.SetAlwaysShowFilm = 1;
+        Click(map.FightButton.ButtonObject);
+        RunUntil(() => !mgr.PlayerNet.OnRequest);
+        Assert.Equal("6 [3,1,0,1]", Sent().Last());
+
+        // The sweep: the wipe reward of the map, the waiting screen closed.
+        Click(map.SweepButton.ButtonObject);
+        RunUntil(() => mgr.RewardUI.UIObject.activeSelf);
+        Assert.Equal(("6 [3,1,1,0]", 1, -1), (Sent().Last(), mgr.RewardUI.MapID, mgr.OnBattleNodeID));
+        Assert.False(mgr.WaitingUI.UIObject.activeSelf || mgr.PlayerNet.OnRequest);
+
+        // The reset: node -1, effect 5, and the map back on its start.
+        map.FreshData();
+        Click(map.ResetButton.ButtonObject);
+        RunUntil(() => Playing(map.MapEffectArr[5]));
+        Assert.Equal("6 [-1,1,0,0]", Sent().Last());
+        Assert.False(map.OnMapSaveActive);
+        Assert.Equal(("N1", "7"), (Text("Fight/Name"), Text("Content/Final Step")));
+        Assert.NotNull(GameObject.Find("Data Logic Root/Screen Effect 2(Clone)"));
+        int sent = Sent().Count;
+        map.Reset(null);
+        Host.Frame();
+        Assert.Equal(sent, Sent().Count);
+        Assert.DoesNotContain("Exception", Printed);
+    }
+
+    [Fact]
+    public void StoryActionsSendTheActionThenPlayTheChangedNodesAndTheReplay()
+    {
+        Lay();
+        map.FreshData();
+        map.OpenNowInfo(null);
+        Click(map.InfoSkipButton.ButtonObject);
+        RunUntil(() => !map.ShowInfo);
+        Assert.Equal("35 [0,50,0]", Sent().Last());
+        Assert.Equal((3, "N3"), (map.NowNodeID, Text("Fight/Name")));
+        Assert.NotNull(GameObject.Find("Data Logic Root/Screen Effect 1(Clone)"));
+        Assert.DoesNotContain(map.MapEffectArr, Playing);
+
+        // Outcome 5 counts node condition 5: its map effect plays, with effect 9 (a node passed).
+        map.ActiveStory(0, 5, 0);
+        RunUntil(() => Playing(map.MapEffectArr[9]));
+        Assert.Equal(new[] { 5, 9 }, Enumerable.Range(0, 10).Where(i => Playing(map.MapEffectArr[i])));
+
+        // Deleting: only slots 0..7; the server's fade of slot 1 is replayed, the fight buttons off meanwhile.
+        map.OnChooseSigilID = 8;
+        Click(map.DelSigilButton.ButtonObject);
+        Host.Frame();
+        Assert.Equal(2, Sent().Count);
+        map.OnChooseSigilID = 1;
+        Click(map.DelSigilButton.ButtonObject);
+        RunUntil(() => map.NodeSigilPreEffect[1].activeSelf);
+        Assert.Equal(("35 [4,1,0]", -1), (Sent().Last(), map.OnChooseSigilID));
+        Host.Frame();
+        Assert.False(map.FightButton.Button.isEnabled);
+        RunUntil(() => !map.OnShowSigilEffect);
+        Host.Frame();
+        Assert.True(map.FightButton.Button.isEnabled);
+        Assert.Equal((sigil[1], sigil[3]), (map.NodeSigilListFront[0].mainTexture, map.NodeSigilListFront[1].mainTexture));
+        Assert.False(map.NodeSigilList[2].activeSelf);
+
+        // A refusal (-1: no sigil in slot 7) changes nothing.
+        map.OpenNowInfo(null);
+        map.OnChooseSigilID = 7;
+        Click(map.DelSigilButton.ButtonObject);
+        RunUntil(() => !mgr.PlayerNet.OnRequest);
+        Host.Frame();
+        Assert.Equal("35 [4,7,0]", Sent().Last());
+        Assert.True(map.ShowInfo && map.OnChooseSigilID == 7 && map.NodeSigilList[1].activeSelf);
+        Assert.DoesNotContain("Exception", Printed);
+    }
+
+    [Fact]
+    public void SigilReplayAddsFadesRemovesAndClearsInTurn()
+    {
+        Lay();
+        map.FreshData();
+        // A save on another map replays nothing.
+        map.MapID = 2;
+        map.BattleEndBack();
+        Assert.False(map.OnShowSigilEffect);
+        Assert.True(map.NodeSigilList[2].activeSelf);
+
+        // Start (1, 2, 3, 1); type 0 adds 2 in slot 4.
+        map.MapID = 1;
+        map.BattleEndBack();
+        Assert.True(map.OnShowSigilEffect && map.NodeSigilList[3].activeSelf && map.NodeSigilStartEffect[4].activeSelf);
+        Assert.Equal(sigil[2], map.NodeSigilListFront[4].mainTexture);
+        // Type 3 fades slots 0 and 2 and keeps the rest in order: (2, 1, 2).
+        RunUntil(() => map.NodeSigilPreEffect[0].activeSelf);
+        Assert.True(map.NodeSigilPreEffect[2].activeSelf);
+        Assert.False(map.NodeSigilPreEffect[1].activeSelf || Playing(map.SigilMapEffectArr[1]));
+        // Type 1 fades the run of two from slot 0, with the combined effect of two sigils; (2) is left.
+        RunUntil(() => Playing(map.SigilMapEffectArr[1]));
+        Assert.Equal(new[] { sigil[2], sigil[1], sigil[2] }, map.NodeSigilListFront.Take(3).Select(t => t.mainTexture));
+        Assert.False(map.NodeSigilList[3].activeSelf);
+        Assert.True(map.NodeSigilPreEffect[1].activeSelf);
+        // Type 2 clears for a new stage, with map effects 7 and 8.
+        RunUntil(() => Playing(map.MapEffectArr[7]));
+        Assert.True(Playing(map.MapEffectArr[8]));
+        Assert.Equal(sigil[2], map.NodeSigilListFront[0].mainTexture);
+        Assert.False(map.NodeSigilList[1].activeSelf);
+        RunUntil(() => !map.OnShowSigilEffect);
+        Assert.DoesNotContain(map.NodeSigilList, s => s.activeSelf);
+        Assert.DoesNotContain("Exception", Printed);
+    }
+
+    class TeamScreen : NL2DBaseUI
+    {
+        public NL2DBaseUI BackUI;
+        public NL2DButtonUI.ButtonFunc BackFunc;
+        public bool Shown;
+        public override void SetData(bool change, NL2DBaseUI backui, NL2DButtonUI.ButtonFunc backfunc) => (BackUI, BackFunc) = (backui, backfunc);
+        public override void ShowUI(bool active) => Shown = active;
+    }
+
+    [Fact]
+    public void WheelFormulaPanelTeamAreaAndFilmButtons()
+    {
+        Lay();
+        map.FreshData();
+        Click(map.MapSpellDownButton.ButtonObject);
+        Assert.Equal((4, 7), (map.OnFocusMapSpell, map.TmpUIStat));
+        Assert.Equal(72f, map.MapSpellRoot.transform.localEulerAngles.z, 1);
+        Assert.True(map.MapSpellNodeArr[4].FocusObject.activeSelf);
+        Click(map.MapSpellUpButton.ButtonObject);
+        Click(map.MapSpellUpButton.ButtonObject);
+        Assert.Equal(1, map.OnFocusMapSpell);
+        Assert.Equal(288f, map.MapSpellRoot.transform.localEulerAngles.z, 1);
+        Assert.Equal(new[] { false, true, false, false, false }, map.MapSpellNodeArr.Select(n => n.FocusObject.activeSelf));
+        Host.Frame();
+        Assert.Equal(0f, map.MapSpellNodeArr[2].RootObject.transform.eulerAngles.z, 1);
+
+        float y = map.NodeFormulaRoot.transform.localPosition.y;
+        Click(map.FormulaUpButton.ButtonObject);
+        Assert.Equal(y + 40, map.NodeFormulaRoot.transform.localPosition.y);
+        Click(map.FormulaUpButton.ButtonObject);
+        Assert.Equal(y, map.NodeFormulaRoot.transform.localPosition.y);
+
+        var team = Make<TeamScreen>("Data Logic Root");
+        mgr.PositionUI = team;
+        Click(map.PositionButton.ButtonObject);
+        Assert.True(team.Shown);
+        Assert.Same(map, team.BackUI);
+        Click(map.InfoButton.ButtonObject);
+        team.BackFunc(null);
+        Assert.False(map.ShowInfo || map.InfoObject.activeSelf);
+        Assert.True(map.UIObject.activeSelf);
+        Click(map.AreaButton.ButtonObject);
+        Assert.False(map.UIObject.activeSelf);
+        Assert.Equal((true, 1, 3), (mgr.WorldAreaUI.UIObject.activeSelf, mgr.WorldAreaUI.AreaID, mgr.WorldAreaUI.TypeID));
+
+        var film = mgr.FilmUI;
+        foreach (var (button, node, alt) in new[] { (map.TitleFilmButton, -1, false), (map.FilmTestButton[1], 0, false), (map.FilmTestButton[2], 0, true), (map.FilmTestButton[0], -1, false) })
+        {
+            film.NodeID = -2;
+            Click(button.ButtonObject);
+            Assert.Equal((1, node, alt, true), (film.MapID, film.NodeID, film.Alt, film.UIObject.activeSelf));
+        }
+        Click(map.BossButton.ButtonObject);
+        Assert.True(Playing(map.TitleSet));
+        Assert.Equal("N3", map.TitleSet.ShowLabel.text);
+        Assert.DoesNotContain("Exception", Printed);
     }
 }
