@@ -5,7 +5,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 {
 	public string UIObjectName = "World Map UI";
 	
-	//=====地圖狀態
+	//=====the map state
 	[System.NonSerialized]
 	public int MapID;
 	[System.NonSerialized]
@@ -41,7 +41,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 	[System.NonSerialized]
 	public int OnChooseSigilID = -1;
 	
-	//=====數量 (the scene sets them; the counts of the scene's arrays follow their lengths in SetObject)
+	//=====counts (the scene sets them; the counts of the scene's arrays follow their lengths in SetObject)
 	public int NodeButtonNumMax;
 	public int NodeShowNum;
 	public int NodeFocusNum;
@@ -61,7 +61,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 	[System.NonSerialized]
 	public int MapRewardTypeNum;
 	
-	//=====效果時間
+	//=====effect times
 	public float NodeSigilStartEffectTime;
 	public float NodeSigilPreEffectTime;
 	public float NodeSigilEndEffectTime;
@@ -69,7 +69,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 	public float MapSpellNodeEffectTime;
 	public float NodeFormulaRootUpValue;
 	
-	//=====場景物件 (set in the scene)
+	//=====the scene's objects, pictures, panels and effects
 	public GameObject[] NodeSigilList = new GameObject[0];
 	public GameObject[] NodeSigilStartEffect = new GameObject[0];
 	public GameObject[] NodeSigilPreEffect = new GameObject[0];
@@ -91,7 +91,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 	public MapEffectSet BuffSet;
 	public MapEffectSet SigilInfoSet;
 	
-	//=====UI元件
+	//=====widgets, found in SetObject
 	[System.NonSerialized]
 	public UILabel MapNameLabel;
 	[System.NonSerialized]
@@ -294,7 +294,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 		InfoMoreBackButton = FindButton( curPath + "More/Back Btn" );
 		DelSigilButton = FindButton( PanelName + "Sigil Info/Del Btn" );
 		
-		//節點: the button, its info marks and its two sigils under "Node Btn 0i", its mark on the bar at "Stat 0i"
+		//nodes: the button, its info marks and its two sigils under "Node Btn 0i", its mark on the bar at "Stat 0i"
 		curPath = PanelName + "Node/";
 		NodeButtonList = new MapNodeButtonUI[NodeButtonNumMax];
 		NodeStatList = new MapNodeStatUI[NodeButtonNumMax];
@@ -311,7 +311,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 			NodeSigilBList[i] = FindTex( UIObject, nodePath + "Sigil B Tex" );
 		}//for..
 		
-		//晶片佇列: each slot of the scene shows its sigil on "Front Tex" over "Back Tex"
+		//sigil queue: each slot of the scene shows its sigil on "Front Tex" over "Back Tex"
 		NodeSigilListMaxNum = NodeSigilList.Length;
 		NodeSigilListFront = new UITexture[NodeSigilListMaxNum];
 		NodeSigilListBack = new UITexture[NodeSigilListMaxNum];
