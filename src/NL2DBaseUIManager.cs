@@ -14,6 +14,7 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public AudioListener UIListener;
 
 	public PackNet PlayerNet;
+	public PackData PlayerPackData;
 	public AudioManager Sound;
 	public Guide GuideUI;
 	public NL2DTopUI TopUI;
@@ -31,7 +32,6 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public NL2DLevelupUI LevelupUI;
 	public NL2DVIPUI VIPUI;
 	public NL2DInfoUI InfoUI;
-	public PackData PlayerPackData;
 
 	// The world map's screens, the battle that it starts, and where its node pictures come from.
 	public NL2DWorldAreaUI WorldAreaUI;
