@@ -29,10 +29,7 @@ public class NL2DFilmUI : NL2DBaseUI
 	/// <summary>Finds the screen's top object and starts closed.</summary>
 	public override void Start()
 	{
-		if (UIManager == null)
-			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
-		if (UIObject == null)
-			UIObject = UIManager.FindTopObject(UIObjectName);
+		FindObjects(UIObjectName);
 		CheckUI(false);
 	}
 }

@@ -20,10 +20,7 @@ public class NL2DInfoUI : NL2DBaseUI
 	/// <summary>Finds the screen's top object and label, and starts closed.</summary>
 	public override void Start()
 	{
-		if (UIManager == null)
-			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
-		if (UIObject == null)
-			UIObject = UIManager.FindTopObject(UIObjectName);
+		FindObjects(UIObjectName);
 		if (InfoLabel == null)
 			InfoLabel = (UILabel)UIManager.FindUIComponent(UIObject, "Info Panel/Info Label", "UILabel");
 		CheckUI(false);
