@@ -1,12 +1,12 @@
 /// <summary>
-/// The texts that the screens show, one field a text, from GetInfo(). Texts left empty here are set by the
-/// start or a test, as the game's text table would.
+/// The texts that the screens show, one field a text, from GetInfo(). The start or a test sets them, as the
+/// game's text table would.
 /// </summary>
 public class InfoText
 {
-	public string INFOTEXT_CARDQUALITY_NAME_QUALITY = "品质 ";
-	public string INFOTEXT_CARDQUALITY_ERROR = "品质提升失败";
-	public string INFOTEXT_CARDPROTECT_ERROR = "保护设置失败";
+	public string INFOTEXT_CARDQUALITY_NAME_QUALITY = string.Empty;
+	public string INFOTEXT_CARDQUALITY_ERROR = string.Empty;
+	public string INFOTEXT_CARDPROTECT_ERROR = string.Empty;
 	public string INFOTEXT_DEFAULT_ERROR_LEADERSHIP = string.Empty;
 	public string INFOTEXT_DEFAULT_ERROR_BATTLEEMPTY = string.Empty;
 	public string INFOTEXT_MAP_NAME_MAPLV = string.Empty;

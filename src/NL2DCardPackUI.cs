@@ -12,10 +12,6 @@ public class NL2DCardPackUI : NL2DBaseUI
 	/// <summary>A chosen card, as [data, info content, number].</summary>
 	public delegate void SelectFunc(Array dataArr);
 
-	public override void SetData()
-	{
-	}
-
 	/// <summary>Opens in a choosing mode for the screen backui: the chosen card goes to func.</summary>
 	public void SetModeData(string backui, bool useback, string mode, int param1, int param2, int param3, int param4, SelectFunc func)
 	{

@@ -8,10 +8,6 @@ public class NL2DMainPageUI : NL2DBaseUI
 {
 	public string UIObjectName = "Main Page UI";
 
-	public override void SetData()
-	{
-	}
-
 	/// <summary>Finds the screen's top object and starts closed.</summary>
 	public override void Start()
 	{

@@ -8,10 +8,6 @@ public class NL2DShopUI : NL2DBaseUI
 {
 	public string UIObjectName = "Shop UI";
 
-	public override void SetData()
-	{
-	}
-
 	/// <summary>Finds the screen's top object and starts closed.</summary>
 	public override void Start()
 	{

@@ -8,10 +8,6 @@ public class NL2DSkillPackUI : NL2DBaseUI
 {
 	public string UIObjectName = "Card SkillPack UI";
 
-	public override void SetData()
-	{
-	}
-
 	/// <summary>Finds the screen's top object and starts closed.</summary>
 	public override void Start()
 	{

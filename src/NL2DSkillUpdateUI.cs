@@ -1,5 +1,4 @@
 using UnityEngine;
-using Array = UnityScript.Lang.Array;
 
 /// <summary>
 /// Levels up a skill.
@@ -8,10 +7,6 @@ using Array = UnityScript.Lang.Array;
 public class NL2DSkillUpdateUI : NL2DBaseUI
 {
 	public string UIObjectName = "Card SkillUpdate UI";
-
-	public override void SetData(Array dataArr)
-	{
-	}
 
 	/// <summary>Finds the screen's top object and starts closed.</summary>
 	public override void Start()

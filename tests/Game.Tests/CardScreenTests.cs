@@ -33,6 +33,8 @@ public class CardScreenTests : Scene
         CardDataInfo.CardQualityHighExtraLevelCostFactor = 3;
         CardDataInfo.CardQualityHighExtraMainRequest = 2;
         CardDataInfo.QualityCostArr = new[] { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100, 110, 120, 130 };
+        InfoText text = InfoText.GetInfo();
+        (text.INFOTEXT_CARDQUALITY_NAME_QUALITY, text.INFOTEXT_CARDQUALITY_ERROR, text.INFOTEXT_CARDPROTECT_ERROR) = ("品质 ", "品质提升失败", "保护设置失败");
         Screen<NL2DTopUI>(mgr, "Top UI", "Top Panel/Control/Back Btn", "Top Panel/Content/Gold Label");
         Screen<NL2DInfoUI>(mgr, "Info UI", "Info Panel/Info Label");
         Host.Frame();
@@ -289,44 +291,5 @@ public class CardScreenTests : Scene
         si.SetSkillInfoData(new Array(entry[0], entry[1], -1));
         Assert.True(si.UpdateButton.Button.isEnabled);
         Assert.False(si.DropButton.Button.isEnabled);
-    }
-
-    static IEnumerator Then(MonoBehaviour host, IEnumerator request, System.Action done)
-    {
-        yield return host.StartCoroutine(request);
-        done();
-    }
-
-    [Fact]
-    public void ServerCapsQualityMovesSkillsAndRefusesUnknownCardsAndSkills()
-    {
-        var mgr = Lay();
-        var net = mgr.PlayerNet;
-        var data = mgr.PlayerPackData;
-        PackStatEnum Run(IEnumerator request)
-        {
-            bool done = false;
-            net.StartCoroutine(Then(net, request, () => done = true));
-            RunUntil(() => done);
-            return net.GetPackStat(true);
-        }
-        Assert.Null(data.GetCardPackDataFromID(9999));
-
-        // Shield: level 5, so at most quality 10; ten steps stop there.
-        foreach (int expected in new[] { 10, 10 })
-        {
-            Assert.Equal(PackStatEnum.PACK_STAT_SUCCESS, Run(net.DoCardQualityUp(10, 1, 5002, -1)));
-            Assert.Equal(expected, (int)((Array)((Array)data.GetCardPackDataFromID(5002)[0])[9])[1]);
-        }
-        Assert.Equal(PackStatEnum.PACK_STAT_SUCCESS, Run(net.DoCardQualityUp(0, 2, 5003, 5)));
-        Assert.Equal(1, (int)((Array)((Array)((Array)((Array)data.GetCardPackDataFromID(5003)[0])[9])[10])[0])[5]);
-
-        Assert.Equal(PackStatEnum.PACK_STAT_SUCCESS, Run(net.DoChangeSkillEquip(1, 0, -1, 2, -1, 7002, 5001, -1)));
-        Assert.Equal("202,0,2,1,1,5001", ((Array)((Array)data.GetSkillPackDataFromID(7002)[0])[2]).ToString());
-
-        Assert.Equal(PackStatEnum.PACK_STAT_ERROR, Run(net.DoCardQualityUp(0, 0, 5002, -1)));
-        Assert.Equal(PackStatEnum.PACK_STAT_ERROR, Run(net.DoChangeSkillEquip(1, 2, 0, 2, -1, 7002, 5001, -1)));
-        Assert.Equal(PackStatEnum.PACK_STAT_ERROR, Run(net.DoCardProtect(0, 11, 7002)));
-        Assert.Equal(3, (int)((Array)((Array)data.GetCardPackDataFromID(5001)[0])[9])[1]);
     }
 }

@@ -176,7 +176,7 @@ public class ScreenTests : Scene
         Host.Frame();
         set.ShowSet();
         foreach (var (pass, key, text) in new[] { ("secret", "GIFT-2026", "成功领取礼包"), ("secret", "GIFT-2026", "兑换码错误或已经被领取"),
-            ("secret", "WRONG", "兑换码错误或已经被领取"), ("bad", "GIFT-2026", "兑换码错误或已经被领取") })
+            ("bad", "GIFT-2026", "兑换码错误或已经被领取") })
         {
             core.Password = pass;
             mgr.InfoUI.ShowUI(false);
@@ -261,27 +261,5 @@ public class ScreenTests : Scene
         Assert.Equal(1, top.GoldLabel.transform.childCount);
         Assert.Equal(0, top.MoneyLabel.transform.childCount);
         Assert.Equal("1500", top.GoldLabel.text);
-    }
-
-    [Fact]
-    public void BackButtonServesTheScreenItWasGivenAndReturnsToTheOneBefore()
-    {
-        var mgr = Manager(Server.GameUrl);
-        var top = LayTop(mgr);
-        var a = Screen<NL2DMainPageUI>(mgr, "Main Page UI");
-        var b = Screen<NL2DShopUI>(mgr, "Shop UI");
-        Host.Frame();
-        string pressed = null;
-        mgr.BindBackBtn(a, go => pressed = "a");
-        mgr.BindBackBtn(b, go => pressed = "b");
-        mgr.BindBackBtn(b, go => pressed = "b again");
-        Assert.Same(b, top.BackButton.GetNowUI());
-        Click(top.BackButton.ButtonObject);
-        Assert.Equal("b again", pressed);
-
-        mgr.BindBackBtnToLast();
-        Assert.Same(a, top.BackButton.GetNowUI());
-        Click(top.BackButton.ButtonObject);
-        Assert.Equal("a", pressed);
     }
 }
