@@ -80,7 +80,7 @@ namespace Stubs
         bool PassAccepted(JsonObject player, string pass)
         {
             string password = (string)player["password"];
-            return pass == password || pass == Md5(password) || CredentialAccepted(player, pass);
+            return pass == Md5(password) || CredentialAccepted(player, pass);
         }
 
         /// <summary>Registers the handlers of every part of the game server.</summary>

@@ -47,6 +47,7 @@ public class EffectTests : Scene
         var mgr = Battle();
         var control = Prefab("Fire", 2, 5f, false).GetComponent<EffectControl>();
         control.FlipHorizontal = true;
+        control.gameObject.GetComponentsInChildren<OTAnimatingSprite>()[0].flipVertical = true;
         control.SoundName = "FireSound";
         var sound = Make<AudioSource>("FireSound");
         mgr.StartCoroutine(mgr.AddTypeEffect("Fire", "Effect", new Vector3(1, 2, 0), 0.1f, 0.5f, 0, false, true));

@@ -64,23 +64,23 @@ public class ResManagerTests : Scene
     [Fact]
     public void BundlesAreFetchedFiledByTypeShownAndUnloaded()
     {
-        File.Delete(Path.Combine(Root, "update", "asset", "a_1.assetbundle"));
-        var res = MakeRes(true, new ResUseSet { b_1 = true, i_1 = true, a_1 = true, e_1 = true });
+        var res = MakeRes(true, new ResUseSet { b_1 = true, i_1 = true, a_1 = true, e_1 = true, e_2 = true });
+        res.ShowStat = false;
         RunUntil(() => res.AssetLoaded);
         Assert.Contains("load asset : " + Server.UpdateUrl + "asset/e_1.assetbundle?ver=5", Printed);
         Assert.Contains("404", Printed);
-        Assert.False(res.AssetDict.ContainsKey("a_1"));
+        Assert.False(res.AssetDict.ContainsKey("e_2"));
         var effect = res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "Wbullet_1") as GameObject;
         Assert.Equal("Wbullet_1", effect.name);
         Assert.Null(res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "nothing"));
         Assert.Null(res.GetTypeAsset(GameAssetType.ASSET_CARD, "Wbullet_1"));
+        Assert.Null(GameObject.Find("Info"));
+
+        res.ShowObj(true);
         Assert.True(GameObject.Find("Info").activeSelf);
         Assert.NotNull(GameObject.Find("base"));
-        Assert.Null(GameObject.Find("Audio"));
-
-        res.ShowObj(false);
-        Assert.Null(GameObject.Find("Info"));
-        res.ResSet.a_1 = false;
+        Assert.NotNull(GameObject.Find("Audio"));
+        res.ResSet.e_2 = false;
         res.Unload();
         Assert.Empty(res.AssetDict);
         Assert.Null(res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "Wbullet_1"));

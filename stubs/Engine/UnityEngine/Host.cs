@@ -96,7 +96,7 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(Any | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                    if (f.IsNotSerialized || f.IsInitOnly || !f.IsPublic) continue;
                     object v = f.GetValue(from);
                     if (v is System.Array a && !(v is string))
                     {

@@ -47,16 +47,15 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         /// <summary>The object's own active state; Unity 4 still lets scripts set it as the field active.</summary>
         public bool active = true;
-        internal bool keptOnLoad, isAsset;
+        internal bool keptOnLoad;
         public string tag = "Untagged";
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
+        /// <summary>An asset (asset is true) stays out of the scene until it is instantiated.</summary>
         internal GameObject(string name, bool asset)
         {
             this.name = name;
-            isAsset = asset;
             transform = new Transform { gameObject = this };
             components.Add(transform);
             if (!asset) Host.objects.Add(this);
@@ -95,7 +94,6 @@ namespace UnityEngine
         }
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             Host.objects.Where(g => !g.destroyed && g.tag == tag && g.activeInHierarchy).ToArray();
-        public bool CompareTag(string t) => tag == t;
 
         internal GameObject CloneTree(Transform parent, Dictionary<object, object> map)
         {
@@ -171,7 +169,6 @@ namespace UnityEngine
             localScale = new Vector3(s.x == 0 ? 0 : scale.x / s.x, s.y == 0 ? 0 : scale.y / s.y, s.z == 0 ? 0 : scale.z / s.z);
         }
         public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public Transform Find(string path)
         {
             Transform t = this;
@@ -197,13 +194,9 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public void Rotate(Vector3 axis, float angle) => localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
         public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
         public void Rotate(Vector3 eulerAngles) => Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z);
         /// <summary>foreach over a transform walks its children as they are when it starts.</summary>
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 }

@@ -108,18 +108,16 @@ namespace UnityEngine
     public class Texture : Object { public int width, height; }
     public class Texture2D : Texture { public Texture2D(int width, int height) { this.width = width; this.height = height; } }
     public class Material : Object { }
-    public class AudioClip : Object { public float length; }
     public class Camera : Behaviour { }
     public class AudioListener : Behaviour { }
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying;
         float playedAt;
         /// <summary>The playback position in seconds.</summary>
         public float time => isPlaying ? Time.time - playedAt : 0f;
-        public void Play() { isPlaying = true; playedAt = Time.time; Debug.Log("AudioSource.Play: " + (clip ? clip.name : name) + " at " + volume); }
+        public void Play() { isPlaying = true; playedAt = Time.time; Debug.Log("AudioSource.Play: " + name + " at " + volume); }
         public void Stop() => isPlaying = false;
     }
 }
