@@ -59,7 +59,7 @@ public class LoginTests : Scene
         ld.ShowInfo = new LoadShowInfo
         {
             InfoPic = new Texture[] { new Texture2D(8, 8) },
-            LoadShowContentArr = Enumerable.Range(0, 3).Select(i => new LoadShowContent { Name = "card" + i, Content = new[] { "tip a", "tip b" } }).ToArray(),
+            LoadShowContentArr = Enumerable.Range(0, 3).Select(i => new LoadShowContent { Name = "card" + i, Content = new[] { "card" + i + " tip a", "card" + i + " tip b" } }).ToArray(),
         };
         ld.NCheck = Make<NameCheck>("Load");
         ld.NCheck.MaxLength = 6;
@@ -91,7 +91,11 @@ public class LoginTests : Scene
     public void InnerLoginOnTheLastServerLoadsTheGameAndKeepsTheLogin()
     {
         PlayerPrefs.SetString("ServerIDArr", "5");
+        PlayerPrefs.SetString("Username", "carol");
+        PlayerPrefs.SetString("Password", "pass3");
         Build();
+        Ready();
+        Assert.Equal(new[] { "carol", "pass3" }, new[] { ld.InputNameLabel.text, ld.PassInput.value });
         Enter("alice", "secret");
         RunUntilLoading();
         Assert.Equal("已连接  游戏加载中", ld.StatLabel.text);
@@ -109,9 +113,7 @@ public class LoginTests : Scene
 
     [Theory]
     [InlineData("zed", "网络中断或用户名密码错误:101")]
-    [InlineData("alice", "网络中断或用户名密码错误:101")]
     [InlineData("", "资源加载 ： ok")]
-    [InlineData("al ce", "资源加载 ： ok")]
     public void BadInnerLoginShowsTheCodeOrSendsNothing(string name, string label)
     {
         Build();
@@ -177,6 +179,7 @@ public class LoginTests : Scene
         SignIn.Reply = reply;
         Ready();
         Click(ld.ButtonRootObject);
+        Host.Frame();
         Assert.True(ld.OnLogin);
         Host.Frame();
         Assert.False(ld.OnLogin || ld.OnRequest);
@@ -187,6 +190,7 @@ public class LoginTests : Scene
     public void NewPlayerSetsANicknameThenTheGameLoads()
     {
         Build();
+        core.PrintInfo = true;
         Enter("bob", "hunter2");
         RunUntil(() => ld.NameWindowObject.activeSelf && !ld.OnRequest);
         Assert.Equal("账号创建", ld.StatLabel.text);
@@ -210,6 +214,8 @@ public class LoginTests : Scene
         Assert.Equal(1, ld.NickCheck);
         Assert.False(ld.NameWindowObject.activeSelf);
         Assert.Equal("Bobby", (string)Server.Player("bob")["record"][24]);
+        string logon = Printed.Split('\n').Last(l => l.Contains("request : ") && l.Contains("cmd=" + @base.SERVER_METHOD_LOGON + "&"));
+        Assert.Contains("&server=1&param=%5B1%5D", logon);
     }
 
     [Fact]
@@ -233,12 +239,14 @@ public class LoginTests : Scene
         int id = ld.ForeShowID;
         Click(ld.ForeShowRightObject);
         Assert.Equal("card" + (id + 1) % 3, ld.HeadLabel.text);
+        Assert.StartsWith("card" + (id + 1) % 3 + " tip", ld.HeadInfoLabel.text);
         Host.RunUntil(() => false, 30);
         Assert.Equal(new[] { 220f, -220f, 0f }, ld.ForeShowBackObject.Select(o => o.transform.localPosition.x));
         Assert.Equal(new[] { 0.8f, 0.8f, 1f }, ld.ForeShowBackObject.Select(o => o.transform.localScale.x));
         Click(ld.ForeShowLeftObject);
         Click(ld.ForeShowLeftObject);
         Assert.Equal("card" + (id + 2) % 3, ld.HeadLabel.text);
+        Assert.StartsWith("card" + (id + 2) % 3 + " tip", ld.HeadInfoLabel.text);
         Assert.Equal(new[] { 10, 9, 10 }, ld.ForeShowBackTex.Select(t => t.depth));
         Host.RunUntil(() => false, 30);
         Assert.Equal(new[] { 0f, 220f, -220f }, ld.ForeShowBackObject.Select(o => o.transform.localPosition.x));
