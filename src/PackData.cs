@@ -28,9 +28,10 @@ public class PackData : MonoBehaviour
 	[System.NonSerialized]
 	public int LeadershipStat;
 
-	/// <summary>Takes the packs from a reply [record, cards, skills, [leadership, common, max, stat]] and fills the battle slots.</summary>
+	/// <summary>Takes the packs and the map records from a reply [record, cards, skills, [leadership, common, max, stat], save, records] and fills the battle slots.</summary>
 	public void SetPackData(Array dataArr)
 	{
+		MapRecordArr = (Array)dataArr[5];
 		CardPackArr = (Array)dataArr[1];
 		SkillPackArr = (Array)dataArr[2];
 		Array leadership = (Array)dataArr[3];

@@ -52,10 +52,11 @@ public class PackNet : MonoBehaviour
 		OnRequest = false;
 	}
 
-	/// <summary>Takes the player record and the packs from a reply [record, cards, skills, leadership].</summary>
+	/// <summary>Takes the player record, the map save and the packs from a reply [record, cards, skills, leadership, save, records].</summary>
 	void SetPackReply()
 	{
 		PersonDataArr = LastDataArr[0] as Array;
+		SaveArr = LastDataArr[4] as Array;
 		GetComponent<PackData>().SetPackData(LastDataArr);
 	}
 
@@ -94,8 +95,7 @@ public class PackNet : MonoBehaviour
 		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_LOGON, null));
 		if (PackStat != PackStatEnum.PACK_STAT_SUCCESS)
 			yield break;
-		PersonDataArr = LastDataArr[0] as Array;
-		GetComponent<PackData>().SetPackData(LastDataArr);
+		SetPackReply();
 		if (UIManager == null)
 			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
 		UIManager.TopUI.SetPlayerData(PersonDataArr);

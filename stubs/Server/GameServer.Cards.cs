@@ -1,7 +1,8 @@
 // Stand-in for the game server's card side: QUALITYUPCARD, CHANGEPOSSKILL and CARDPROTECT on the player's "cards"
 // (laid out as CardDataEnum, the quality tracks in the extra array's last entry) and "skills" (as SkillDataEnum)
 // in the seed, a card or skill named by its number (index) and id. Each reply, and LOGON's, is
-// [record, cards, skills, leadership], leadership being the seed's [team, common, max, stat].
+// [record, cards, skills, leadership, save, records], leadership being the seed's [team, common, max, stat], save
+// the map save (GameServer.Map.cs) and records the star records, [map id, stars] a map.
 using System;
 using System.Text.Json.Nodes;
 
@@ -18,9 +19,9 @@ namespace Stubs
             commands[31] = CardProtect;
         }
 
-        /// <summary>The player record and packs.</summary>
+        /// <summary>The player record, packs, map save and star records.</summary>
         static JsonNode PackReply(Request req) => new JsonArray(req.Player["record"].DeepClone(), req.Player["cards"].DeepClone(),
-            req.Player["skills"].DeepClone(), req.Player["leadership"].DeepClone());
+            req.Player["skills"].DeepClone(), req.Player["leadership"].DeepClone(), req.Player["save"]?.DeepClone(), req.Player["records"]?.DeepClone());
 
         /// <summary>Entry num of a pack, when idOf gives id for it.</summary>
         static JsonArray Find(Request req, string pack, int num, int id, Func<JsonArray, JsonNode> idOf, int error)

@@ -99,7 +99,7 @@ namespace Stubs
         partial void RegisterCards();
         partial void RegisterMap();
 
-        /// <summary>LOGON: the player record, laid out as PlayerDataEnum, and the packs (GameServer.Cards.cs).</summary>
+        /// <summary>LOGON: the player record, laid out as PlayerDataEnum, the packs, the map save and star records (GameServer.Cards.cs).</summary>
         JsonNode Logon(Request req) => PackReply(req);
 
         /// <summary>The integer at index i of the request's params.</summary>
