@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The film screen: plays a map's title film (node -1) or a node's film, or its other cut (alt), with the
-/// handler to go back to.
+/// The film screen: plays a map's title film (node -1) or a node's film, or its other cut (alt); every caller
+/// gives null as the handler to go back to.
 /// </summary>
 [System.Serializable]
 public class NL2DFilmUI : NL2DBaseUI
@@ -14,15 +14,12 @@ public class NL2DFilmUI : NL2DBaseUI
 	public int NodeID = -1;
 	[System.NonSerialized]
 	public bool Alt;
-	[System.NonSerialized]
-	public kt BackFunc;
 
 	public void ShowFilm(int mapid, int nodeid, bool alt, kt backfunc)
 	{
 		MapID = mapid;
 		NodeID = nodeid;
 		Alt = alt;
-		BackFunc = backfunc;
 		ShowUI(true);
 	}
 

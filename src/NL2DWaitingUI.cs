@@ -8,12 +8,9 @@ using UnityEngine;
 public class NL2DWaitingUI : NL2DBaseUI
 {
 	public string UIObjectName = "Waiting UI";
-	[System.NonSerialized]
-	public int Stat;
 
 	public IEnumerator ShowStat(int stat)
 	{
-		Stat = stat;
 		ShowUI(stat != 0);
 		yield break;
 	}
