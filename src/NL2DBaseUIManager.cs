@@ -21,7 +21,7 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public NL2DDownUI DownUI;
 	public NL2DSetUI SetUI;
 	public NL2DExitUI ExitUI;
-	public NL2DBaseUI PositionUI;
+	public NL2DPositionUI PositionUI;
 	public NL2DPositionSelectUI PositionSelectUI;
 	public NL2DCardInfoUI CardInfoUI;
 	public NL2DCardPackUI CardPackUI;

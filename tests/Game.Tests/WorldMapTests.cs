@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LitJson;
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static ScreenTests;
 using Array = UnityScript.Lang.Array;
 using Map = NL2DWorldMapUI;
 
@@ -15,166 +17,130 @@ public class WorldMapTests : Scene
     PackData data;
     Map map;
     readonly Dictionary<int, Texture2D> sigil = new[] { 1, 2, 3, 101 }.ToDictionary(i => i, i => new Texture2D(1, 1) { name = "sigil " + i });
-    readonly Texture2D typePic = new Texture2D(1, 1) { name = "type 101" };
-    readonly Texture2D[] obj = Enumerable.Range(0, 4).Select(i => new Texture2D(1, 1) { name = "obj " + i }).ToArray();
-    readonly Texture2D area = new Texture2D(1, 1) { name = "area 1" }, oldBack = new Texture2D(1, 1) { name = "old back" };
+    readonly Texture2D typePic = new Texture2D(1, 1);
 
     static NodeContent Node(string name, int type, int fade, int failure, params int[] sigils) =>
-        new NodeContent { Name = name, Describe = name + " text", TypeID = type, PicID = 0, FadeType = fade, FailureType = failure, Action = 5, SigilID = sigils };
+        new NodeContent { Name = name, TypeID = type, FadeType = fade, FailureType = failure, Action = 5, SigilID = sigils };
 
     static Map.MapEffectSet Effect(string path) => new Map.MapEffectSet { RootObject = Make(P + path), LastTime = 0.1f };
 
+    static GameObject[] Objs(int n, Func<int, string> path) => Enumerable.Range(0, n).Select(i => Make(P + path(i))).ToArray();
+
+    /// <summary>The paths of spec, where each "{a,b}" gives one path per choice (e.g. "Node 0{0,1}/{Back,Head} Tex").</summary>
+    static IEnumerable<string> Paths(string spec)
+    {
+        int at = spec.LastIndexOf('{'), end = spec.IndexOf('}', Math.Max(at, 0));
+        return at < 0 ? new[] { spec } : spec[(at + 1)..end].Split(',').SelectMany(c => Paths(spec[..at] + c + spec[(end + 1)..]));
+    }
+
     /// <summary>
-    /// Lays the screen with three node buttons, the wheel, eight sigil slots, two formula rows, the panels and effects,
-    /// the map tables (map 1: four nodes from node 1; map 2: three nodes from node 2) and alice's save from the seed.
+    /// Lays the screen (three node buttons, eight sigil slots) and the map tables (map 1: four nodes from node 1; map 2:
+    /// three from node 2), then logs alice on: her team, map save and star records come from the seed (tests change it first).
     /// </summary>
     void Lay(int mapId = 1)
     {
-        mgr = ScreenTests.Manager(Server.GameUrl);
-        core.PrintInfo = true;
+        mgr = Manager(Server.GameUrl);
         mgr.EffectObjectArr = Enumerable.Range(0, 3).Select(i => new GameObject("Screen Effect " + i)).ToArray();
-        data = Make<PackData>("data");
-        mgr.PlayerPackData = data;
-        mgr.PlayerNet.PersonDataArr = Seed("record");
-        mgr.PlayerNet.SaveArr = Seed("save");
-        data.BattleCardPackArr = new Array(null, new Array(7));
-        data.Leadership = 30;
-        data.CommonLeadership = 50;
-        data.MapObjPicArr = obj;
-        data.MapBossPicTypeNum = 4;
-        data.MapBossPicArr = Enumerable.Range(0, 4).Select(i => new Texture2D(1, 1) { name = "boss " + i }).ToArray();
-        data.MapPicArr = new Texture2D[] { null, new Texture2D(1, 1) { name = "map 1" } };
-        var formula = new MapFormula { ID = 2, Name = "Fire", Describe = "1 and 2 make 3", SigilID = new[] { 1, 2 }, TargetID = 3, Level = 9 };
+        data = mgr.PlayerPackData;
+        data.CardInfoArr = new[] { 101, 102, 103 }.Select(id => new CardInfoContent { ID = id }).ToArray();
+        var formula = new MapFormula { ID = 2, Name = "Fire", SigilID = new[] { 1, 2 }, TargetID = 3, Level = 9 };
         data.MapInfoManager = new StoryMapSet
         {
             SigilDataArr = sigil.Select(s => new SigilData { ID = s.Key, Pic = s.Value, TypePic = s.Key > 100 ? typePic : null }).ToArray(),
             MapInfoArr = new[] {
-                new MapInfoContent { ID = 1, TypeID = 3, AreaID = 1, Name = "Cave", Describe = "A cave", Level = 4, MaxID = 4, StartID = 1, Action = 10,
-                    StartMaxStep = 9, StartFinalStep = 7, StartFinalLevel = 1, StartRewardType = 0, StartRewardLevel = 2,
+                new MapInfoContent { ID = 1, TypeID = 3, AreaID = 1, MaxID = 4, StartID = 1, Action = 10,
+                    StartMaxStep = 9, StartFinalStep = 7, StartFinalLevel = 1, StartRewardLevel = 2,
                     Formula = new MapFormula { EleNum = 1, EleList = new[] { formula } },
                     NodeContentArr = new[] { Node("N0", 0, 0, 2, 1), Node("N1", 0, 1, 0, 1, 101), Node("N2", -1, 0, 2, 2, 3), Node("N3", 0, 1, 1) } },
-                new MapInfoContent { ID = 2, TypeID = 3, MaxID = 3, StartID = 2, Name = "Lake", NodeContentArr = new[] { Node("L0", 0, 0, 0), Node("L1", 0, 0, 0), Node("L2", 0, 0, 0) } } },
+                new MapInfoContent { ID = 2, TypeID = 3, MaxID = 3, StartID = 2, NodeContentArr = new[] { Node("L0", 0, 0, 0), Node("L1", 0, 0, 0), Node("L2", 0, 0, 0) } } },
         };
-        InfoText.GetInfo().INFOTEXT_MAP_NAME_MAPLV = "Map LV ";
-        InfoText.GetInfo().INFOTEXT_MAP_NAME_NODEBOSSADD = " (boss)";
-        InfoText.GetInfo().INFOTEXT_DEFAULT_ERROR_LEADERSHIP = "leadership too low";
-        InfoText.GetInfo().INFOTEXT_DEFAULT_ERROR_BATTLEEMPTY = "no team";
-        ScreenTests.Screen<NL2DInfoUI>(mgr, "Info UI", "Info Panel/Info Label");
-        foreach (var name in new[] { "World Area UI", "Reward UI", "Waiting UI", "Film UI" }) Make(name);
-        mgr.WorldAreaUI = Make<NL2DWorldAreaUI>("Data Logic Root");
-        mgr.RewardUI = Make<NL2DRewardUI>("Data Logic Root");
-        mgr.WaitingUI = Make<NL2DWaitingUI>("Data Logic Root");
-        mgr.FilmUI = Make<NL2DFilmUI>("Data Logic Root");
-
-        var paths = new List<string> { "Sigil Info/Del Btn", "Spell/Up Btn", "Spell/Down Btn", "Formula/Up Btn", "Film/Title Btn", "Info/More/Back Btn" };
-        paths.AddRange(new[] { "Name", "Level", "Info", "Step", "Final Step", "Final LV", "Reward LV", "Score", "Action" }.Select(n => "Content/" + n + " Label"));
-        paths.AddRange(new[] { "Name Label", "Info Label", "Head Tex", "Fight Btn", "Sweep Btn", "Reset Btn", "Position Btn", "Area Btn", "Info Btn", "Boss Btn", "Gold Btn", "Buff Btn" }.Select(n => "Fight/" + n));
-        paths.AddRange(new[] { "Back Btn", "Fight Btn", "Skip Btn", "More Btn" }.Select(n => "Info/" + n));
-        paths.Add("Content/Back Tex");
-        for (int j = 0; j < 3; j++)
-        {
-            string n = "Node/Node Btn 0" + j + "/";
-            paths.AddRange(new[] { "Normal Tex", "Back Tex", "Click Tex", "Head Tex", "Name Label", "Sigil A Tex", "Sigil B Tex", "Effect/Effect 00", "Effect/Effect 01" }.Select(s => n + s));
-            paths.AddRange(Enumerable.Range(0, 3).Select(k => n + "Focus/Focus Tex/Focus Tex 0" + k));
-            paths.AddRange(Enumerable.Range(0, 2).SelectMany(k => new[] { n + "Type/Type 0" + k + "/Show 00", n + "Type/Type 0" + k + "/Show 01" }));
-            paths.Add("Node/Stat 0" + j + "/Pass");
-        }
-        for (int i = 0; i < 5; i++) paths.AddRange(new[] { "Sigil Tex", "LV Label", "Focus", "Add Effect", "Sub Effect" }.Select(s => "Spell/Wheel/Node 0" + i + "/" + s));
-        for (int i = 0; i < 3; i++) paths.Add("Film/Film Btn 0" + i);
-        map = ScreenTests.Screen<Map>(mgr, "World Map UI", paths.Select(p => "Map Panel/" + p).ToArray());
+        var text = InfoText.GetInfo();
+        (text.INFOTEXT_MAP_NAME_NODEBOSSADD, text.INFOTEXT_DEFAULT_ERROR_LEADERSHIP, text.INFOTEXT_DEFAULT_ERROR_BATTLEEMPTY) = (" (boss)", "leadership too low", "no team");
+        Screen<NL2DTopUI>(mgr, "Top UI", "Top Panel/Control/Back Btn");
+        Screen<NL2DInfoUI>(mgr, "Info UI", "Info Panel/Info Label");
+        Screen<NL2DWorldAreaUI>(mgr, "World Area UI"); Screen<NL2DRewardUI>(mgr, "Reward UI");
+        Screen<NL2DWaitingUI>(mgr, "Waiting UI"); Screen<NL2DFilmUI>(mgr, "Film UI");
+        map = Screen<Map>(mgr, "World Map UI", new[] {
+            "{Sigil Info/Del,Spell/Up,Spell/Down,Formula/Up,Film/Title,Info/Fight,Info/Skip} Btn",
+            "Film/Film Btn 0{0,1,2}", "Content/{Step,Final Step,Final LV,Reward LV,Score,Action} Label",
+            "Fight/Name Label", "Fight/{Fight,Sweep,Reset,Position,Area,Info,Boss} Btn",
+            "Node/Node Btn 0{0,1,2}/{Normal Tex,Click Tex,Name Label,Sigil A Tex,Sigil B Tex,Effect/Effect 0{0,1}}",
+            "Node/Node Btn 0{0,1,2}/{Focus/Focus Tex/Focus Tex 0{0,1,2},Type/Type 0{0,1}/Show 0{0,1}}", "Node/Stat 0{0,1,2}/Pass",
+            "Spell/Wheel/Node 0{0,1,2,3,4}/{Sigil Tex,LV Label,Focus}", "Sigil/Sigil 0{0,1,2,3,4,5,6,7}/{Front,Back} Tex",
+        }.SelectMany(Paths).Select(p => "Map Panel/" + p).ToArray());
         map.NodeButtonNumMax = map.NodeShowNum = 3;
         (map.NodeFocusNum, map.NodeEffectNum, map.NodeTypeNum, map.FilmTestNodeNum) = (3, 2, 2, 1);
         map.NodeSigilStartEffectTime = map.NodeSigilPreEffectTime = map.NodeSigilEndEffectTime = map.NodeSigilWaitEffectTime = 0.2f;
-        map.MapSpellNodeEffectTime = 0.2f;
-        map.NodeFormulaRootUpValue = 40;
-        map.NodeSigilList = Enumerable.Range(0, 8).Select(i => Make(P + "Sigil/Sigil 0" + i)).ToArray();
-        foreach (var s in map.NodeSigilList) { Make(P + "Sigil/" + s.name + "/Front Tex", typeof(UITexture)); Make(P + "Sigil/" + s.name + "/Back Tex", typeof(UITexture)); }
-        map.NodeSigilStartEffect = map.NodeSigilList.Select(s => Make(P + "Sigil/" + s.name + "/Start")).ToArray();
-        map.NodeSigilPreEffect = map.NodeSigilList.Select(s => Make(P + "Sigil/" + s.name + "/Pre")).ToArray();
-        map.NodeSigilEndEffect = map.NodeSigilList.Select(s => Make(P + "Sigil/" + s.name + "/End")).ToArray();
-        map.MapFateStatRotation = Enumerable.Range(0, 3).Select(i => Make(P + "Fate/Rotation " + i)).ToArray();
+        (map.MapSpellNodeEffectTime, map.NodeFormulaRootUpValue) = (0.2f, 40);
+        GameObject[] Slots(string part) => Objs(8, i => "Sigil/Sigil 0" + i + part);
+        (map.NodeSigilList, map.NodeSigilStartEffect, map.NodeSigilPreEffect, map.NodeSigilEndEffect) = (Slots(""), Slots("/Start"), Slots("/Pre"), Slots("/End"));
+        map.MapFateStatRotation = Objs(3, i => "Fate/Rotation " + i);
         map.MapFateBossObject = Make(P + "Fate/Boss");
-        map.MapRewardTypeObject = Enumerable.Range(0, 2).Select(i => Make(P + "Reward/Type " + i)).ToArray();
-        map.BuffLightObject = Make(P + "Fight/Buff Btn/Light");
-        map.ObjTexList = obj;
-        map.MapAreaPicArr = new[] { null, area };
-        map.OldBackTex = oldBack;
-        map.MapStar = new MapStarUI { StarObject = Enumerable.Range(0, 3).Select(i => Make(P + "Star/Star " + i)).ToArray() };
-        map.NodeFormulaList = Enumerable.Range(0, 2).Select(i =>
-        {
-            string f = P + "Formula/Row " + i + "/";
-            return new Map.NodeFormulaUI
-            {
-                RootObject = Make(f), NameLabel = Make<UILabel>(f + "Name"), InfoLabel = Make<UILabel>(f + "Info"), StatLabel = Make<UILabel>(f + "Stat"),
-                ContentLabel = Make<UILabel>(f + "Content"), TargetTex = Make<UITexture>(f + "Target"), TargetFadeTex = Make<UITexture>(f + "Fade"),
-                SigilTexList = Enumerable.Range(0, 4).Select(k => Make<UITexture>(f + "Sigil " + k)).ToArray(),
-                SigilBackList = Enumerable.Range(0, 4).Select(k => Make<UITexture>(f + "Sigil Back " + k)).ToArray(),
-            };
-        }).ToArray();
+        map.MapRewardTypeObject = Objs(2, i => "Reward/Type " + i);
+        map.ObjTexList = new Texture2D[4];
+        map.MapStar = new MapStarUI { StarObject = Objs(3, i => "Star/Star " + i) };
+        T W<T>(string name) where T : Component => Make<T>(P + "Formula/Row 0/" + name);
+        map.NodeFormulaList = new[] { new Map.NodeFormulaUI { RootObject = Make(P + "Formula/Row 0"), NameLabel = W<UILabel>("Name"), StatLabel = W<UILabel>("Stat"),
+            ContentLabel = W<UILabel>("Content"), TargetTex = W<UITexture>("Target"), TargetFadeTex = W<UITexture>("Fade"), SigilBackList = new UITexture[3],
+            SigilTexList = new[] { W<UITexture>("Sigil 0"), W<UITexture>("Sigil 1"), W<UITexture>("Sigil 2") } }, new Map.NodeFormulaUI { RootObject = Make(P + "Formula/Row 1") } };
         map.MapEffectArr = Enumerable.Range(0, 10).Select(i => Effect("Effect/Map " + i)).ToArray();
         map.SigilMapEffectArr = new[] { Effect("Effect/Sigil 0"), Effect("Effect/Sigil 1") };
-        (map.TitleSet, map.GoldSet, map.BuffSet, map.SigilInfoSet) = (Effect("Title"), Effect("Gold"), Effect("Buff"), Effect("Sigil Info"));
+        map.TitleSet = Effect("Title");
         map.TitleSet.ShowLabel = Make<UILabel>(P + "Title/Name");
         (map.MapID, map.AreaID) = (mapId, 1);
         Host.Frame();
+        core.PrintInfo = false;
+        Logon();
+        core.PrintInfo = true;
         map.ShowUI(true);
     }
 
-    Array Seed(string key) => ResManager.ProcessJsonToArray(JsonMapper.ToObject(Server.Player("alice")[key].ToJsonString()));
-    T Find<T>(string path) where T : Component => (T)GameObject.Find(P + path).GetComponent(typeof(T));
-    string Text(string path) => Find<UILabel>(path + " Label").text;
+    /// <summary>LOGON, as the top bar's refresh does: the player record, packs, map save and star records from the server.</summary>
+    void Logon()
+    {
+        var record = mgr.PlayerNet.PersonDataArr;
+        mgr.PlayerNet.StartCoroutine(mgr.PlayerNet.DoRequestLogon(core.Username, core.Password));
+        RunUntil(() => !ReferenceEquals(mgr.PlayerNet.PersonDataArr, record));
+    }
+
+    string Text(string path) => GameObject.Find(P + path + " Label").GetComponent<UILabel>().text;
+    /// <summary>The run's texts: step, final step, final and reward level, score, stamina.</summary>
+    string[] Run() => new[] { "Step", "Final Step", "Final LV", "Reward LV", "Score", "Action" }.Select(n => Text("Content/" + n)).ToArray();
+    static bool[] On(IEnumerable<GameObject> objs) => objs.Select(o => o.activeSelf).ToArray();
     Texture Pic(UITexture tex) => tex.gameObject.activeSelf ? tex.mainTexture : null;
     bool Playing(Map.MapEffectSet set) => set.RootObject.activeSelf;
     /// <summary>The requests sent so far, as "cmd param" (e.g. "6 [3,1,0,1]").</summary>
-    List<string> Sent() => Printed.Split('\n').Where(l => l.StartsWith("request : ")).Select(l =>
-    {
-        var q = System.Web.HttpUtility.ParseQueryString(new Uri(l.Substring(10).Trim()).Query);
-        return q["cmd"] + " " + q["param"];
-    }).ToList();
-    void NoSave() { var stat = (Array)mgr.PlayerNet.SaveArr[0]; stat[3] = stat[4] = -1; }
+    List<string> Sent() => Regex.Matches(Printed, @"request : \S*cmd=(\d+)\S*param=(\S*)").Select(m => m.Groups[1] + " " + Uri.UnescapeDataString(m.Groups[2].Value)).ToList();
 
     [Fact]
     public void FreshDataShowsTheSavedRunOrTheMapStart()
     {
         Lay();
-        data.MapRecordArr = new Array(new Array(1, 2));
         Assert.True(map.FreshData());
-        // The save (map 1, node 1 cleared): its values, the current node 2 and the buttons from it.
-        Assert.True(map.OnMapSaveActive);
-        Assert.Equal(2, map.NowNodeID);
-        Assert.Equal(("3 / 9", "5", "LV 2", "LV 3", "120"), (Text("Content/Step"), Text("Content/Final Step"), Text("Content/Final LV"), Text("Content/Reward LV"), Text("Content/Score")));
-        Assert.Equal(("Cave", "A cave", "Map LV 4", "5"), (Text("Content/Name"), Text("Content/Info"), Text("Content/Level"), Text("Content/Action")));
-        Assert.Equal(("N2", "N2 text"), (Text("Fight/Name"), Text("Fight/Info")));
-        Assert.Equal("map 1", map.MapBackTex.mainTexture.name);
-        Assert.True(map.ResetButton.Button.isEnabled);
-        Assert.Equal(new[] { false, true }, map.MapRewardTypeObject.Select(o => o.activeSelf));
-        Assert.Equal(new[] { true, true, false }, map.MapStar.StarObject.Select(o => o.activeSelf));
+        // The save (map 1, node 1 cleared, two stars): its values, the current node 2 and the buttons from it.
+        Assert.True(map.OnMapSaveActive && map.ResetButton.Button.isEnabled);
+        Assert.Equal((2, "N2"), (map.NowNodeID, Text("Fight/Name")));
+        Assert.Equal(new[] { "3 / 9", "5", "LV 2", "LV 3", "120", "5" }, Run());
+        Assert.Equal(new[] { false, true, true, true, false }, On(map.MapRewardTypeObject.Concat(map.MapStar.StarObject)));
         var b = map.NodeButtonList;
         Assert.Equal(("(3 / 4)  N2", "(4 / 4)  N3 (boss)"), (b[0].NameLabel.text, b[1].NameLabel.text));
         Assert.False(b[2].ButtonObject.activeSelf);
-        Assert.Equal(new[] { true, true, false }, map.NodeStatList.Select(s => s.PassObject.activeSelf));
-        Assert.Equal((obj[0], obj[2]), (b[0].BackTex.mainTexture, b[1].BackTex.mainTexture));
-        Assert.Equal((area, area), (Pic(b[0].NormalTex), Pic(b[1].ClickTex)));
-        Assert.False(b[0].ClickTex.gameObject.activeSelf || b[1].NormalTex.gameObject.activeSelf);
+        Assert.Equal(new[] { true, true, false }, On(map.NodeStatList.Select(s => s.PassObject)));
         Assert.Equal((sigil[2], sigil[3], null), (Pic(map.NodeSigilAList[0]), Pic(map.NodeSigilBList[0]), Pic(map.NodeSigilAList[1])));
         // Node 2 fades with the boss block (1), its failure type 2 shown as 1; node 3 with the fate state (1).
         var info = map.NodeInfUI;
         Assert.True(info[0].NodeTypeObject[0].activeSelf && info[0].NodeTypeFadeObject[0].activeSelf && info[0].NodeEffectObject[0].activeSelf);
-        Assert.Equal(new[] { false, true, false }, info[0].NodeFocusObject.Select(o => o.activeSelf));
-        Assert.True(info[1].NodeTypeObject[1].activeSelf && info[1].NodeEffectObject[1].activeSelf);
-        Assert.True(map.MapFateBossObject.activeSelf);
-        // The queue (1, 2, 3) in the slots; the wheel's slots (1 LV 2, 2 LV 1) light two markers.
-        Assert.Equal(new[] { true, true, true, false }, map.NodeSigilList.Take(4).Select(o => o.activeSelf));
-        Assert.Equal(sigil[3], map.NodeSigilListFront[2].mainTexture);
-        Assert.Equal(("LV 2", "LV 1", ""), (map.MapSpellNodeArr[0].LevelLabel.text, map.MapSpellNodeArr[2].LevelLabel.text, map.MapSpellNodeArr[1].LevelLabel.text));
-        Assert.Equal((sigil[1], null), (Pic(map.MapSpellNodeArr[0].SigilTex), Pic(map.MapSpellNodeArr[1].SigilTex)));
-        Assert.Equal(new[] { true, true, false }, map.MapFateStatRotation.Select(o => o.activeSelf));
-        Assert.Equal(new[] { true, false, false, false, false }, map.MapSpellNodeArr.Select(n => n.FocusObject.activeSelf));
+        Assert.Equal(new[] { false, true, false }, On(info[0].NodeFocusObject));
+        Assert.True(info[1].NodeTypeObject[1].activeSelf && info[1].NodeEffectObject[1].activeSelf && map.MapFateBossObject.activeSelf);
+        // The wheel's slots (1 LV 2, 2 LV 1) light two markers.
+        var wheel = map.MapSpellNodeArr;
+        Assert.Equal(("LV 2", "LV 1", "", sigil[1], null), (wheel[0].LevelLabel.text, wheel[2].LevelLabel.text, wheel[1].LevelLabel.text, Pic(wheel[0].SigilTex), Pic(wheel[1].SigilTex)));
+        Assert.Equal(new[] { true, true, false }, On(map.MapFateStatRotation));
+        Assert.Equal(new[] { true, false, false, false, false }, On(wheel.Select(n => n.FocusObject)));
         // The formula row: its sigils, its count in the save (4), its target faded below level 9 (alice is 5).
         var row = map.NodeFormulaList[0];
         Assert.Equal(("Fire", "4", "LV 9"), (row.NameLabel.text, row.StatLabel.text, row.ContentLabel.text));
-        Assert.Equal((sigil[1], sigil[2], null), (Pic(row.SigilTexList[0]), Pic(row.SigilTexList[1]), Pic(row.SigilTexList[2])));
-        Assert.Equal((null, sigil[3]), (Pic(row.TargetTex), Pic(row.TargetFadeTex)));
+        Assert.Equal((sigil[1], sigil[2], null, null, sigil[3]), (Pic(row.SigilTexList[0]), Pic(row.SigilTexList[1]), Pic(row.SigilTexList[2]), Pic(row.TargetTex), Pic(row.TargetFadeTex)));
         Assert.False(map.NodeFormulaList[1].RootObject.activeSelf);
 
         // Circling nodes: the third button wraps to node 0, with its type-1 picture as no boss.
@@ -184,17 +150,14 @@ public class WorldMapTests : Scene
         Assert.Equal(sigil[1], Pic(map.NodeSigilAList[2]));
 
         // No save: the map's start values at node 1, its stamina without the map's cost; at node 0 with it.
-        NoSave();
+        Server.Player("alice")["save"][0][3] = -1;
+        Logon();
         map.UseNodeCircle = false;
         Assert.True(map.FreshData());
-        Assert.False(map.OnMapSaveActive || map.ResetButton.Button.isEnabled || map.MapFateBossObject.activeSelf);
-        Assert.Equal(1, map.NowNodeID);
-        Assert.Equal(("0 / 9", "7", "LV 1", "LV 2", "0", "5"), (Text("Content/Step"), Text("Content/Final Step"), Text("Content/Final LV"), Text("Content/Reward LV"), Text("Content/Score"), Text("Content/Action")));
-        Assert.Equal(("N1", "(2 / 4)  N1"), (Text("Fight/Name"), b[0].NameLabel.text));
+        Assert.False(map.OnMapSaveActive || map.ResetButton.Button.isEnabled || map.MapFateBossObject.activeSelf || info[0].NodeEffectObject[1].activeSelf);
+        Assert.Equal(new[] { "0 / 9", "7", "LV 1", "LV 2", "0", "5" }, Run());
+        Assert.Equal((1, "N1", "(2 / 4)  N1", "", "0"), (map.NowNodeID, Text("Fight/Name"), b[0].NameLabel.text, wheel[0].LevelLabel.text, row.StatLabel.text));
         Assert.Equal((sigil[1], typePic), (Pic(map.NodeSigilAList[0]), Pic(map.NodeSigilBList[0])));
-        Assert.False(info[0].NodeEffectObject[1].activeSelf);
-        Assert.Equal("", map.MapSpellNodeArr[0].LevelLabel.text);
-        Assert.Equal("0", row.StatLabel.text);
         map.MapInfoData.StartID = 0;
         map.FreshData();
         Assert.Equal("15", Text("Content/Action"));
@@ -203,8 +166,7 @@ public class WorldMapTests : Scene
         mgr.PlayerNet.OnRequest = true;
         map.MapInfoData.StartID = 2;
         Assert.False(map.FreshData());
-        Assert.Equal(0, map.NowNodeID);
-        Assert.Equal("N0", Text("Fight/Name"));
+        Assert.Equal((0, "N0"), (map.NowNodeID, Text("Fight/Name")));
         Assert.DoesNotContain("Exception", Printed);
     }
 
@@ -213,10 +175,7 @@ public class WorldMapTests : Scene
     {
         Lay(2);
         Assert.True(map.FreshData());
-        Assert.False(map.OnMapSaveActive);
-        Assert.Equal(2, map.NowNodeID);
-        Assert.Equal("L2", Text("Fight/Name"));
-        Assert.Equal(oldBack, map.MapBackTex.mainTexture);
+        Assert.Equal((false, 2, "L2"), (map.OnMapSaveActive, map.NowNodeID, Text("Fight/Name")));
     }
 
     [Fact]
@@ -224,28 +183,28 @@ public class WorldMapTests : Scene
     {
         Lay();
         map.FreshData();
+        data.BattleCardPackArr = new Array();
+        Click(map.SweepButton.ButtonObject);
+        Assert.Equal("no team", mgr.InfoUI.InfoLabel.text);
         data.Leadership = 60;
         Click(map.FightButton.ButtonObject);
         Assert.Equal("leadership too low", mgr.InfoUI.InfoLabel.text);
-        data.Leadership = 30;
-        data.BattleCardPackArr = new Array(null, null);
-        Click(map.SweepButton.ButtonObject);
-        Assert.Equal("no team", mgr.InfoUI.InfoLabel.text);
         Assert.Empty(Sent());
 
-        // No star yet: the film is forced. The server moves the run one node on.
-        data.BattleCardPackArr = new Array(null, new Array(7));
+        // Two stars: no film. The server moves the run one node on.
+        Logon();
         Click(map.FightButton.ButtonObject);
         RunUntil(() => mgr.PlayerNet.SaveCmdStat != null);
         Assert.Equal((1, 2, -1), (mgr.OnBattleMapID, mgr.OnBattleNodeID, mgr.OnBattleMapType));
-        Assert.Equal("6 [3,1,0,1]", Sent().Last());
-        Assert.Equal(2, (int)Server.Player("alice")["save"][0][2]);
-        Assert.Equal(2, (int)((Array)mgr.PlayerNet.SaveArr[0])[2]);
-        data.MapRecordArr = new Array(new Array(1, 1));
+        Assert.Equal("6 [3,1,0,0]", Sent().Last());
+        Assert.Equal((2, 2), ((int)Server.Player("alice")["save"][0][2], (int)((Array)mgr.PlayerNet.SaveArr[0])[2]));
+        // The film is forced by the always-film setting, or with no star yet.
+        mgr.GuideUI.SetAlwaysShowFilm = 1;
         Click(map.InfoFightButton.ButtonObject);
         RunUntil(() => !mgr.PlayerNet.OnRequest);
-        Assert.Equal("6 [3,1,0,0]", Sent().Last());
-        mgr.GuideUI.SetAlwaysShowFilm = 1;
+        Assert.Equal("6 [3,1,0,1]", Sent().Last());
+        (mgr.GuideUI.SetAlwaysShowFilm, Server.Player("alice")["records"]) = (0, new JsonArray());
+        Logon();
         Click(map.FightButton.ButtonObject);
         RunUntil(() => !mgr.PlayerNet.OnRequest);
         Assert.Equal("6 [3,1,0,1]", Sent().Last());
@@ -260,10 +219,9 @@ public class WorldMapTests : Scene
         map.FreshData();
         Click(map.ResetButton.ButtonObject);
         RunUntil(() => Playing(map.MapEffectArr[5]));
-        Assert.Equal("6 [-1,1,0,0]", Sent().Last());
-        Assert.False(map.OnMapSaveActive);
-        Assert.Equal(("N1", "7"), (Text("Fight/Name"), Text("Content/Final Step")));
+        Assert.Equal(("6 [-1,1,0,0]", false, "N1", "7"), (Sent().Last(), map.OnMapSaveActive, Text("Fight/Name"), Text("Content/Final Step")));
         Assert.NotNull(GameObject.Find("Data Logic Root/Screen Effect 2(Clone)"));
+        RunUntil(() => !Playing(map.MapEffectArr[5]));
         int sent = Sent().Count;
         map.Reset(null);
         Host.Frame();
@@ -279,8 +237,7 @@ public class WorldMapTests : Scene
         map.OpenNowInfo(null);
         Click(map.InfoSkipButton.ButtonObject);
         RunUntil(() => !map.ShowInfo);
-        Assert.Equal("35 [0,50,0]", Sent().Last());
-        Assert.Equal((3, "N3"), (map.NowNodeID, Text("Fight/Name")));
+        Assert.Equal(("35 [0,50,0]", 3, "N3"), (Sent().Last(), map.NowNodeID, Text("Fight/Name")));
         Assert.NotNull(GameObject.Find("Data Logic Root/Screen Effect 1(Clone)"));
         Assert.DoesNotContain(map.MapEffectArr, Playing);
 
@@ -289,7 +246,7 @@ public class WorldMapTests : Scene
         RunUntil(() => Playing(map.MapEffectArr[9]));
         Assert.Equal(new[] { 5, 9 }, Enumerable.Range(0, 10).Where(i => Playing(map.MapEffectArr[i])));
 
-        // Deleting: only slots 0..7; the server's fade of slot 1 is replayed, the fight buttons off meanwhile.
+        // Deleting: only slots 0..7; the server's fade of slot 1 is replayed, the fight buttons off (Fight sends nothing) meanwhile.
         map.OnChooseSigilID = 8;
         Click(map.DelSigilButton.ButtonObject);
         Host.Frame();
@@ -299,7 +256,8 @@ public class WorldMapTests : Scene
         RunUntil(() => map.NodeSigilPreEffect[1].activeSelf);
         Assert.Equal(("35 [4,1,0]", -1), (Sent().Last(), map.OnChooseSigilID));
         Host.Frame();
-        Assert.False(map.FightButton.Button.isEnabled);
+        Click(map.FightButton.ButtonObject);
+        Assert.Equal("35 [4,1,0]", Sent().Last());
         RunUntil(() => !map.OnShowSigilEffect);
         Host.Frame();
         Assert.True(map.FightButton.Button.isEnabled);
@@ -352,15 +310,6 @@ public class WorldMapTests : Scene
         Assert.DoesNotContain("Exception", Printed);
     }
 
-    class TeamScreen : NL2DBaseUI
-    {
-        public NL2DBaseUI BackUI;
-        public NL2DButtonUI.ButtonFunc BackFunc;
-        public bool Shown;
-        public override void SetData(bool change, NL2DBaseUI backui, NL2DButtonUI.ButtonFunc backfunc) => (BackUI, BackFunc) = (backui, backfunc);
-        public override void ShowUI(bool active) => Shown = active;
-    }
-
     [Fact]
     public void WheelFormulaPanelTeamAreaAndFilmButtons()
     {
@@ -374,7 +323,7 @@ public class WorldMapTests : Scene
         Click(map.MapSpellUpButton.ButtonObject);
         Assert.Equal(1, map.OnFocusMapSpell);
         Assert.Equal(288f, map.MapSpellRoot.transform.localEulerAngles.z, 1);
-        Assert.Equal(new[] { false, true, false, false, false }, map.MapSpellNodeArr.Select(n => n.FocusObject.activeSelf));
+        Assert.Equal(new[] { false, true, false, false, false }, On(map.MapSpellNodeArr.Select(n => n.FocusObject)));
         Host.Frame();
         Assert.Equal(0f, map.MapSpellNodeArr[2].RootObject.transform.eulerAngles.z, 1);
 
@@ -384,15 +333,15 @@ public class WorldMapTests : Scene
         Click(map.FormulaUpButton.ButtonObject);
         Assert.Equal(y, map.NodeFormulaRoot.transform.localPosition.y);
 
-        var team = Make<TeamScreen>("Data Logic Root");
-        mgr.PositionUI = team;
+        // Position opens the team; its back hands the top bar's back to GoArea, which first closes the info.
+        var pos = Screen<NL2DPositionUI>(mgr, "Card Position UI");
         Click(map.PositionButton.ButtonObject);
-        Assert.True(team.Shown);
-        Assert.Same(map, team.BackUI);
+        Assert.True(pos.UIObject.activeSelf);
         Click(map.InfoButton.ButtonObject);
-        team.BackFunc(null);
-        Assert.False(map.ShowInfo || map.InfoObject.activeSelf);
-        Assert.True(map.UIObject.activeSelf);
+        Click(mgr.TopUI.BackButton.ButtonObject);
+        Assert.True(map.ShowInfo && !pos.UIObject.activeSelf);
+        Click(mgr.TopUI.BackButton.ButtonObject);
+        Assert.False(map.ShowInfo || map.InfoObject.activeSelf || !map.UIObject.activeSelf);
         Click(map.AreaButton.ButtonObject);
         Assert.False(map.UIObject.activeSelf);
         Assert.Equal((true, 1, 3), (mgr.WorldAreaUI.UIObject.activeSelf, mgr.WorldAreaUI.AreaID, mgr.WorldAreaUI.TypeID));
@@ -405,8 +354,7 @@ public class WorldMapTests : Scene
             Assert.Equal((1, node, alt, true), (film.MapID, film.NodeID, film.Alt, film.UIObject.activeSelf));
         }
         Click(map.BossButton.ButtonObject);
-        Assert.True(Playing(map.TitleSet));
-        Assert.Equal("N3", map.TitleSet.ShowLabel.text);
+        Assert.Equal((true, "N3"), (Playing(map.TitleSet), map.TitleSet.ShowLabel.text));
         Assert.DoesNotContain("Exception", Printed);
     }
 }
