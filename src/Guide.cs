@@ -12,10 +12,13 @@ public class Guide : MonoBehaviour
 	public int SetVoiceVolume;
 	public int SetAlwaysShowFilm;
 	public AudioManager Sound;
+	/// <summary>The guide's step table, set up in code; its SetData hands the steps and title cards over.</summary>
+	public GuideDataInfoInner GuideData = new GuideDataInfoInner();
 
-	/// <summary>Reads the settings kept by SaveAllSet and applies them.</summary>
+	/// <summary>Takes over the guide's step table, then reads the settings kept by SaveAllSet and applies them.</summary>
 	public void Start()
 	{
+		GuideData.SetData(false, this);
 		SetMusicVolume = PlayerPrefs.GetInt("SetMusicVolume", SetMusicVolume);
 		SetEffectVolume = PlayerPrefs.GetInt("SetEffectVolume", SetEffectVolume);
 		SetVoiceVolume = PlayerPrefs.GetInt("SetVoiceVolume", SetVoiceVolume);

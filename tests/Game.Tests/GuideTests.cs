@@ -16,10 +16,11 @@ public class GuideTests : Scene
     {
         var pack = Make<PackData>("data");
         var net = Make<PackNet>("data");
+        Make<AudioManager>("base");
         var guide = Make<Guide>("Data Logic Root");
-        var inner = new GuideDataInfoInner();
+        var inner = guide.GuideData;
 
-        inner.SetData(false, guide);
+        Host.Frame();
 
         var slots = guide.FlagDataArr;
         Assert.Same(Slots(inner), slots);
