@@ -19,8 +19,6 @@ public class NL2DBaseUIManager : MonoBehaviour
 	public Guide GuideUI;
 	public NL2DTopUI TopUI;
 	public NL2DDownUI DownUI;
-	public NL2DSetUI SetUI;
-	public NL2DExitUI ExitUI;
 	public NL2DPositionUI PositionUI;
 	public NL2DPositionSelectUI PositionSelectUI;
 	public NL2DCardInfoUI CardInfoUI;
