@@ -1,5 +1,7 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 /// <summary>
@@ -55,6 +57,37 @@ public class NL2DBaseUI : MonoBehaviour
 			UIManager = GameObject.Find("Data Logic Root").GetComponent<NL2DBaseUIManager>();
 		if (UIObject == null)
 			UIObject = UIManager.FindTopObject(uiObjectName);
+	}
+
+	/// <summary>
+	/// Shows every card of the player's pack, as [data, info content, number], on a panel of its own: the object
+	/// "Card" at path under the screen's top object is the template, copied once as "Card n" for card number n
+	/// (panels past the pack's end are hidden). A click on a card calls func. Gives the panels, for the next call.
+	/// </summary>
+	public NL2DCardInfo[] ShowCardPack(NL2DCardInfo[] list, string path, kt func)
+	{
+		Array pack = UIManager.PlayerPackData.CardPackArr;
+		GameObject template = UIManager.FindUIObject(UIObject, path + "Card");
+		List<NL2DCardInfo> shown = new List<NL2DCardInfo>(list ?? new NL2DCardInfo[0]);
+		for (int i = shown.Count; i < pack.length; i++) {
+			GameObject obj = (GameObject)Instantiate(template);
+			obj.name = "Card " + i;
+			obj.transform.parent = template.transform.parent;
+			shown.Add(new NL2DCardInfo(UIManager, obj, string.Empty, 0));
+			shown[i].BindEvent(func, this);
+		}
+		for (int i = 0; i < shown.Count; i++) {
+			shown[i].BaseObject.SetActive(i < pack.length);
+			if (i < pack.length)
+				shown[i].SetData(UIManager.PlayerPackData.GetCardPackData(i), UIManager, "CARD", false);
+		}
+		return shown.ToArray();
+	}
+
+	/// <summary>The pack entry of a card panel that ShowCardPack laid, from its name "Card n".</summary>
+	public Array GetShownCardPackData(GameObject button)
+	{
+		return UIManager.PlayerPackData.GetCardPackData(UnityBuiltins.parseInt(button.name.Substring(5)));
 	}
 
 	public virtual void Start() { }

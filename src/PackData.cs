@@ -45,8 +45,15 @@ public class PackData : MonoBehaviour
 			Array data = (Array)CardPackArr[i];
 			int pos = (int)data[(int)CardDataEnum.CARD_DATA_POS];
 			if (pos >= 1 && pos <= 6)
-				BattleCardPackArr[pos] = new Array(data, GetCardInfo((int)data[(int)CardDataEnum.CARD_DATA_TYPE_ID]), i);
+				BattleCardPackArr[pos] = GetCardPackData(i);
 		}
+	}
+
+	/// <summary>Card number num as [data, info content, number].</summary>
+	public Array GetCardPackData(int num)
+	{
+		Array data = (Array)CardPackArr[num];
+		return new Array(data, GetCardInfo((int)data[(int)CardDataEnum.CARD_DATA_TYPE_ID]), num);
 	}
 
 	/// <summary>The card whose id is id, as [data, info content, number]; null when the pack has none.</summary>
@@ -55,7 +62,7 @@ public class PackData : MonoBehaviour
 		for (int i = 0; i < CardPackArr.length; i++) {
 			Array data = (Array)CardPackArr[i];
 			if ((int)((Array)data[(int)CardDataEnum.CARD_DATA_ADD_ARR])[(int)CardAddDataEnum.CARD_ADD_DATA_ID] == id)
-				return new Array(data, GetCardInfo((int)data[(int)CardDataEnum.CARD_DATA_TYPE_ID]), i);
+				return GetCardPackData(i);
 		}
 		return null;
 	}

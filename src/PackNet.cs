@@ -68,6 +68,14 @@ public class PackNet : MonoBehaviour
 			SetPackReply();
 	}
 
+	/// <summary>Puts card cardnum (id cardid) into battle slot pos (1..6); a card that held the slot leaves it.</summary>
+	public IEnumerator DoChangePosCard(int pos, int cardnum, int cardid)
+	{
+		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CHANGEPOSCARD, new Array(pos, cardnum, cardid)));
+		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
+			SetPackReply();
+	}
+
 	/// <summary>
 	/// Moves skill skillnum (id skillid) from card oldcardnum's slot pos onto card cardnum (id cardid), or takes it off
 	/// with card -1; newskillnum and newskillid name the skill for the freed slot, -1 for none.

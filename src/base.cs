@@ -4,6 +4,7 @@
 public static class @base
 {
 	public const int SERVER_METHOD_LOGON = (int)NetCmd.SERVER_CMD_LOGON;
+	public const int SERVER_METHOD_CHANGEPOSCARD = (int)NetCmd.SERVER_CMD_CHANGEPOSCARD;
 	public const int SERVER_METHOD_CHANGEPOSSKILL = (int)NetCmd.SERVER_CMD_CHANGEPOSSKILL;
 	public const int SERVER_METHOD_QUALITYUPCARD = (int)NetCmd.SERVER_CMD_QUALITYUPCARD;
 	public const int SERVER_METHOD_CARDPROTECT = (int)NetCmd.SERVER_CMD_CARDPROTECT;

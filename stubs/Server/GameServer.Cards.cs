@@ -1,6 +1,6 @@
-// Stand-in for the game server's card side: QUALITYUPCARD, CHANGEPOSSKILL and CARDPROTECT on the player's "cards"
-// (laid out as CardDataEnum, the quality tracks in the extra array's last entry) and "skills" (as SkillDataEnum)
-// in the seed, a card or skill named by its number (index) and id. Each reply, and LOGON's, is
+// Stand-in for the game server's card side: CHANGEPOSCARD, QUALITYUPCARD, CHANGEPOSSKILL and CARDPROTECT on the
+// player's "cards" (laid out as CardDataEnum, the quality tracks in the extra array's last entry) and "skills" (as
+// SkillDataEnum) in the seed, a card or skill named by its number (index) and id. Each reply, and LOGON's, is
 // [record, cards, skills, leadership, save, records], leadership being the seed's [team, common, max, stat], save
 // the map save (GameServer.Map.cs) and records the star records, [map id, stars] a map.
 using System;
@@ -14,6 +14,7 @@ namespace Stubs
 
         partial void RegisterCards()
         {
+            commands[4] = ChangePosCard;
             commands[9] = ChangePosSkill;
             commands[21] = QualityUpCard;
             commands[31] = CardProtect;
@@ -34,17 +35,29 @@ namespace Stubs
         static JsonArray Card(Request req, int num, int id) => Find(req, "cards", num, id, c => c[9][9], ErrorUnknownCard);
         static JsonArray Skill(Request req, int num, int id) => Find(req, "skills", num, id, s => s[4], ErrorUnknownSkill);
 
+        /// <summary>CHANGEPOSCARD [pos, cardnum, cardid]: the card goes into battle slot pos (1..6); a card that held it leaves (slot 0).</summary>
+        JsonNode ChangePosCard(Request req)
+        {
+            int pos = IntParam(req, 0);
+            if (pos < 1 || pos > 6) throw new Refused(ErrorBadParam, "bad param 0");
+            var card = Card(req, IntParam(req, 1), IntParam(req, 2));
+            foreach (var other in req.Player["cards"].AsArray())
+                if ((int)other[6] == pos) other[6] = 0;
+            card[6] = pos;
+            return PackReply(req);
+        }
+
         /// <summary>
         /// QUALITYUPCARD [type, cardnum, cardid, subid]: the card's quality (subid -1) or its extra track subid (0..5)
         /// up by one step, or by up to ten for type 10, never past the card's maximum (its level times the seed's
-        /// "qualityLevelNum").
+        /// "qualityLevelNum"). A card with no quality data yet (null) gets its six tracks at 0 first.
         /// </summary>
         JsonNode QualityUpCard(Request req)
         {
             var card = Card(req, IntParam(req, 1), IntParam(req, 2));
             int subid = IntParam(req, 3);
             if (subid < -1 || subid > 5) throw new Refused(ErrorBadParam, "bad param 3");
-            var track = subid < 0 ? card[9].AsArray() : card[9][10][0].AsArray();
+            var track = subid < 0 ? card[9].AsArray() : (card[9][10] ??= new JsonArray(new JsonArray(0, 0, 0, 0, 0, 0)))[0].AsArray();
             int at = subid < 0 ? 1 : subid, now = (int)track[at];
             int max = (int)Math.Floor((int)card[1] * (double)Seed["qualityLevelNum"]);
             track[at] = Math.Max(now, Math.Min(now + (IntParam(req, 0) == 10 ? 10 : 1), max));

@@ -51,8 +51,28 @@ public class CardScreenTests : Scene
             c + "Card Info/Name Label", c + "Card Info/HP Label", c + "Quality Label", c + "Cost Label", c + "Card Select Btn", c + "Do Btn",
             c + "All Btn", c + "Tab Btn", x + "Card Info/Name Label", x + "Quality Label", x + "Card Select Btn", x + "All Btn", x + "Tab Btn" };
         for (int i = 1; i <= 6; i++) paths.AddRange(new[] { "Quality Label", "Cost Label", "Do Btn" }.Select(n => x + "Quality 0" + i + "/" + n));
-        Screen<NL2DCardPackUI>(mgr, "Card CardPack UI");
+        LayPack<NL2DCardPackUI>(mgr, "CardPack");
         return Screen<NL2DCardQualityUI>(mgr, "Card CardQuality UI", paths.ToArray());
+    }
+
+    /// <summary>A screen that lists the cards: its card template with a name label.</summary>
+    static T LayPack<T>(NL2DBaseUIManager mgr, string name) where T : NL2DBaseUI =>
+        Screen<T>(mgr, "Card " + name + " UI", "Card " + name + " Panel/Content/Card/Name Label");
+
+    static readonly string[] PositionControl = { "CardPack", "SkillPack", "CardUpdate", "SkillUpdate", "Enhance", "Reborn", "CardSkill", "Position" };
+
+    /// <summary>The Position screen with its labels, slots and controls, the card info screen and the two card lists.</summary>
+    static NL2DPositionUI LayPosition(NL2DBaseUIManager mgr)
+    {
+        string c = "Card Position Panel/Content/", k = "Card Position Panel/Control/";
+        var paths = new List<string> { c + "Leadership Label", c + "LeadershipStat Label", c + "Leaderfight Label" };
+        for (int i = 1; i <= 6; i++) paths.AddRange(new[] { c + "CardPos Btn 0" + i + "/Name Label", c + "CardPos Btn 0" + i + "/LV Label" });
+        var pos = Screen<NL2DPositionUI>(mgr, "Card Position UI", paths.Concat(PositionControl.Select(n => k + n + " Btn")).ToArray());
+        for (int i = 1; i <= 6; i++) Make("Card Position UI/" + c + "CardPos Btn 0" + i, typeof(UIButton), typeof(UITexture));
+        Screen<NL2DCardInfoUI>(mgr, "Card CardInfo UI", new[] { "Name", "LV", "HP", "AT", "DF" }.Select(n => "Card CardInfo Panel/Content/Card Info/" + n + " Label").Append("Card CardInfo Panel/Content/Card Info/Pic Tex").ToArray());
+        LayPack<NL2DCardPackUI>(mgr, "CardPack");
+        LayPack<NL2DPositionSelectUI>(mgr, "PositionSelect");
+        return pos;
     }
 
     static void Open(NL2DBaseUIManager mgr, string screen)
@@ -65,20 +85,16 @@ public class CardScreenTests : Scene
     public void PositionShowsTheTeamOpensEachScreenAndGoesBack()
     {
         var mgr = Lay();
-        string c = "Card Position Panel/Content/", k = "Card Position Panel/Control/";
-        var paths = new List<string> { c + "Leadership Label", c + "LeadershipStat Label", c + "Leaderfight Label" };
-        for (int i = 1; i <= 6; i++) paths.AddRange(new[] { c + "CardPos Btn 0" + i + "/Name Label", c + "CardPos Btn 0" + i + "/LV Label" });
-        string[] control = { "CardPack", "SkillPack", "CardUpdate", "SkillUpdate", "Enhance", "Reborn", "CardSkill", "Position" };
-        var pos = Screen<NL2DPositionUI>(mgr, "Card Position UI", paths.Concat(control.Select(n => k + n + " Btn")).ToArray());
-        for (int i = 1; i <= 6; i++) Make("Card Position UI/" + c + "CardPos Btn 0" + i, typeof(UIButton), typeof(UITexture));
+        var pos = LayPosition(mgr);
+        string[] control = PositionControl;
         var down = Screen<NL2DDownUI>(mgr, "Down UI", "Down Panel/Page 1 Content/Content/Card Btn", "Down Panel/Page 2 Content");
         down.Page1Object = GameObject.Find("Down UI/Down Panel/Page 1 Content");
         down.Page2Object = GameObject.Find("Down UI/Down Panel/Page 2 Content");
-        NL2DBaseUI[] opened = { Screen<NL2DCardPackUI>(mgr, "Card CardPack UI"), Screen<NL2DSkillPackUI>(mgr, "Card SkillPack UI"),
+        NL2DBaseUI[] opened = { mgr.CardPackUI, Screen<NL2DSkillPackUI>(mgr, "Card SkillPack UI"),
             Screen<NL2DCardUpdateUI>(mgr, "Card CardUpdate UI"), Screen<NL2DSkillUpdateUI>(mgr, "Card SkillUpdate UI"), LayQuality(mgr),
             Screen<NL2DCardRebornUI>(mgr, "Card CardReborn UI"), Screen<NL2DCardSkillUI>(mgr, "Card CardSkill UI"),
-            Screen<NL2DPositionSelectUI>(mgr, "Card PositionSelect UI") };
-        var info = Screen<NL2DCardInfoUI>(mgr, "Card CardInfo UI");
+            mgr.PositionSelectUI };
+        var info = mgr.CardInfoUI;
         var shop = Screen<NL2DShopUI>(mgr, "Shop UI");
         var main = Screen<NL2DMainPageUI>(mgr, "Main Page UI");
         Host.Frame();
@@ -138,6 +154,56 @@ public class CardScreenTests : Scene
         Open(mgr, "PositionUI");
         Click(pos.CardPosButtonList[1].ButtonObject);
         Assert.True(pos.UIObject.activeSelf);
+    }
+
+    [Fact]
+    public void PositionInInfoModeShowsAFilledSlotsCardInFull()
+    {
+        var mgr = Lay();
+        var pos = LayPosition(mgr);
+        Host.Frame();
+        mgr.UsePositionInfoShowMode = true;
+        Open(mgr, "PositionUI");
+        pos.SetData();
+        Click(pos.CardPosButtonList[0].ButtonObject);
+        var card = mgr.CardInfoUI.CardShowDataInfo;
+        Assert.True(mgr.CardInfoUI.UIObject.activeSelf);
+        Assert.Equal(("Blade", "LV 10", "276", "128", "98"), (card.NameLabel.text, card.LVLabel.text, card.HPLabel.text, card.ATLabel.text, card.DFLabel.text));
+        Assert.Same(BladePic, card.PicTexture.mainTexture);
+    }
+
+    [Fact]
+    public void PositionSelectPutsTheChosenCardInTheSlot()
+    {
+        var mgr = Lay();
+        var pos = LayPosition(mgr);
+        var select = mgr.PositionSelectUI;
+        InfoText.GetInfo().INFOTEXT_CHANGEPOSCARD_ERROR = "更换失败";
+        Host.Frame();
+        string[] Slots() => pos.CardPosInfoList.Select(s => s.NameLabel.text).ToArray();
+
+        // An empty slot takes Bow; slot 1 takes Shield from slot 3, and Blade leaves it.
+        foreach (var (slot, card, after) in new[] { (1, 2, new[] { "Blade", "Bow", "Shield", "", "", "" }), (0, 1, new[] { "Shield", "Bow", "", "", "", "" }) })
+        {
+            Open(mgr, "PositionUI");
+            pos.SetData();
+            Click(pos.CardPosButtonList[slot].ButtonObject);
+            Assert.Equal(new[] { "Blade", "Shield", "Bow" }, select.CardShowList.Select(s => s.NameLabel.text));
+            Click(select.CardShowList[card].BaseObject);
+            RunUntil(() => pos.UIObject.activeSelf);
+            Assert.False(select.UIObject.activeSelf);
+            Assert.Equal(after, Slots());
+        }
+        Assert.Equal(0, (int)Server.Player("alice")["cards"][0][6]);
+
+        // A card that the server does not know: the error, and the slots stay.
+        Server.Player("alice")["cards"][0][9][9] = 1;
+        Click(pos.CardPosButtonList[3].ButtonObject);
+        Click(select.CardShowList[0].BaseObject);
+        RunUntil(() => mgr.InfoUI.UIObject.activeSelf);
+        Assert.Equal("更换失败", mgr.InfoUI.InfoLabel.text);
+        pos.SetData();
+        Assert.Equal(new[] { "Shield", "Bow", "", "", "", "" }, Slots());
     }
 
     [Fact]
@@ -222,6 +288,29 @@ public class CardScreenTests : Scene
             Assert.False(q.UIObject.activeSelf);
             Assert.True(mgr.CardPackUI.UIObject.activeSelf);
         }
+    }
+
+    [Fact]
+    public void CardQualityTakesTheCardChosenInThePackAndUpgradesIt()
+    {
+        Server.Player("alice")["cards"][1][9][10] = null;
+        var mgr = Lay();
+        var q = LayQuality(mgr);
+        var pack = mgr.CardPackUI;
+        Host.Frame();
+        Open(mgr, "CardQualityUI");
+        Click(q.CardSelectButton.ButtonObject);
+        Assert.Equal(new[] { "Blade", "Shield", "Bow" }, pack.CardShowList.Select(s => s.NameLabel.text));
+
+        // Shield, with no quality data yet: shown at 0, and both the quality and a track go up.
+        Click(pack.CardShowList[1].BaseObject);
+        Assert.True(q.UIObject.activeSelf && !pack.UIObject.activeSelf);
+        Assert.Equal(("Shield", "品质 0 / 10"), (q.CardShowDataInfo.NameLabel.text, q.QualityLabel.text));
+        Click(q.DoButton.ButtonObject);
+        RunUntil(() => q.QualityLabel.text == "品质 1 / 10");
+        Click(q.ExtraSubUI[0].DoButton.ButtonObject);
+        RunUntil(() => q.ExtraSubUI[0].QualityLabel.text == "1 / 5");
+        Assert.Equal(1, (int)Server.Player("alice")["cards"][1][9][1]);
     }
 
     NL2DSkillInfoUI LaySkillInfo(NL2DBaseUIManager mgr)

@@ -190,7 +190,7 @@ public class ScreenTests : Scene
     NL2DTopUI LayTop(NL2DBaseUIManager mgr)
     {
         string c = "Top Panel/Content/";
-        Screen<NL2DLevelupUI>(mgr, "Levelup UI");
+        Screen<NL2DLevelupUI>(mgr, "Levelup UI", "Levelup Panel/Old LV Label", "Levelup Panel/New LV Label");
         Screen<NL2DVIPUI>(mgr, "VIP UI");
         return Screen<NL2DTopUI>(mgr, "Top UI", "Top Panel/Background", "Top Panel/Control/Back Btn", c + "Action Label", c + "Action Slider",
             c + "Exp Label", c + "Exp Slider", c + "Gold Label", c + "Head Tex", c + "LV Label", c + "Money Label", c + "Name Label", c + "Vip Label");
@@ -222,6 +222,10 @@ public class ScreenTests : Scene
         top.SetPlayerData(record);
         Assert.Equal("alice", top.NameLabel.text);
         Assert.True(mgr.LevelupUI.UIObject.activeSelf);
+        record[4] = 3;
+        top.SetPlayerData(record);
+        top.SetPlayerData(Record("alice"));
+        Assert.Equal(("3", "5"), (mgr.LevelupUI.OldLVLabel.text, mgr.LevelupUI.NewLVLabel.text));
 
         Server.Player("alice")["record"][10] = 9999;
         Click(top.FreshDataButton.ButtonObject);
