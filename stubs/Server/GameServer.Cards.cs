@@ -21,7 +21,7 @@ namespace Stubs
 
         /// <summary>The player record, packs, map save and star records.</summary>
         static JsonNode PackReply(Request req) => new JsonArray(req.Player["record"].DeepClone(), req.Player["cards"].DeepClone(),
-            req.Player["skills"].DeepClone(), req.Player["leadership"].DeepClone(), req.Player["save"]?.DeepClone(), req.Player["records"]?.DeepClone());
+            req.Player["skills"].DeepClone(), req.Player["leadership"].DeepClone(), Save(req).DeepClone(), req.Player["records"]?.DeepClone());
 
         /// <summary>Entry num of a pack, when idOf gives id for it.</summary>
         static JsonArray Find(Request req, string pack, int num, int id, Func<JsonArray, JsonNode> idOf, int error)

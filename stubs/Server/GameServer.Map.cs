@@ -1,8 +1,9 @@
 // Stand-in for the game server's map part: STORY (a fight, a sweep, or with node -1 a map's reset) and STORYSET (a
-// story action on the run), answered from the player's map save (seed "save"), laid out as the client's SaveArr:
-// [stat, cond, -, -, -, take], stat = [-, map, node, active 1, active 2] (node: the last one cleared), take =
-// [sigil queue, node conditions, -, -, -, replay start queue, replay steps, spell slots]. Each reply is
-// [[result], save]; a result of -1 is a refusal. A command changes only what it names; there are no game rules.
+// story action on the run), answered from the player's map save (seed "save"; an inactive one for a player with none),
+// laid out as the client's SaveArr: [stat, cond, -, -, -, take], stat = [-, map, node, active 1, active 2] (node: the
+// last one cleared), take = [sigil queue, node conditions, -, -, -, replay start queue, replay steps, spell slots].
+// Each reply is [[result], save]; a result of -1 is a refusal. A command changes only what it names; there are no game
+// rules.
 using System;
 using System.Text.Json.Nodes;
 
@@ -16,7 +17,12 @@ namespace Stubs
             commands[35] = StorySet;
         }
 
-        static JsonArray Save(Request req) => req.Player["save"]?.AsArray() ?? throw new Refused(ErrorBadParam, "no save");
+        /// <summary>
+        /// The player's map save; a player with none is given one, kept on the player, with no run on any map: map, node
+        /// and both active values -1, the run's 19 values and 10 node conditions 0, the queues and spell slots empty.
+        /// </summary>
+        static JsonArray Save(Request req) => (req.Player["save"] ??= JsonNode.Parse("[[0,-1,-1,-1,-1],[" + string.Join(",", new int[19])
+            + "],[],[],[],[[],[" + string.Join(",", new int[10]) + "],[],[],[],[],[],[]]]")).AsArray();
 
         /// <summary>A run is saved when its map and node are 0 or more and one of its active values is.</summary>
         static bool Active(JsonArray stat) => ((int)stat[3] >= 0 || (int)stat[4] >= 0) && (int)stat[1] >= 0 && (int)stat[2] >= 0;

@@ -276,6 +276,22 @@ public class WorldMapTests : Scene
     }
 
     [Fact]
+    public void APlayerWithNoSaveStartsTheMapAtItsStartAndAFightStartsHisRun()
+    {
+        Lay();
+        Server.Player("bob")["cards"] = Server.Player("alice")["cards"].DeepClone();
+        (core.Username, core.Password) = ("bob", "hunter2");
+        Logon();
+        Assert.True(map.FreshData());
+        Assert.Equal((false, 1, "N1"), (map.OnMapSaveActive, map.NowNodeID, Text("Fight/Name")));
+        Click(map.FightButton.ButtonObject);
+        RunUntil(() => mgr.PlayerNet.SaveCmdStat != null);
+        Assert.Equal(("6 [3,1,0,1]", "[0,1,0,0,-1]"), (Sent().Last(), Server.Player("bob")["save"][0].ToJsonString()));
+        Assert.True(map.FreshData() && map.OnMapSaveActive);
+        Assert.DoesNotContain("Exception", Printed);
+    }
+
+    [Fact]
     public void SigilReplayAddsFadesRemovesAndClearsInTurn()
     {
         Lay();
