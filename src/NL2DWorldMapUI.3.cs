@@ -319,6 +319,7 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 		{
 			NodeSigilListFront[i] = FindTex( NodeSigilList[i], "Front Tex" );
 			NodeSigilListBack[i] = FindTex( NodeSigilList[i], "Back Tex" );
+			new NL2DButtonUI( UIManager, NodeSigilList[i], "" ).InitButton( OpenSigilInfo, true );
 		}//for..
 		NodeFormulaMaxNum = NodeFormulaList.Length;
 		MapFateStatRotationNum = MapFateStatRotation.Length;
@@ -353,6 +354,8 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 		foreach( MapEffectSet set in sets )
 			if( set != null )
 				set.SetObject( UIManager );
+		if( SigilInfoSet != null && SigilInfoSet.CloseButton != null )
+			SigilInfoSet.CloseButton.InitButton( CloseSigilInfo );
 		foreach( MapEffectSet set in MapEffectArr )
 			if( set != null )
 				set.SetObject( UIManager );
@@ -413,7 +416,22 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 			TitleSet.OnClick( null );
 	}//public void CloseTitle..
 	
-	/// <summary>Closes the sigil's panel and drops the sigil chosen there.</summary>
+	/// <summary>
+	/// Shows the sigil of the queue slot clicked, in a saved run on this map, and chooses that slot for Delete; an
+	/// empty slot opens nothing.
+	/// </summary>
+	public void OpenSigilInfo( GameObject button )
+	{
+		int slot = System.Array.IndexOf( NodeSigilList, button );
+		UnityScript.Lang.Array queue = AsScriptArray( AsScriptArray( UIManager.PlayerNet.SaveArr[5] )[0] );
+		SigilData sigil = ( OnMapSaveActive && slot < queue.length ) ? UIManager.PlayerPackData.MapInfoManager.GetSigilData( AsScriptInt( queue[slot] ) ) : null;
+		if( SigilInfoSet == null || sigil == null )
+			return;
+		OnChooseSigilID = slot;
+		SigilInfoSet.Show( sigil.Pic, "", "" );
+	}//public void OpenSigilInfo..
+	
+	/// <summary>Closes the sigil's panel (its Close button) and drops the sigil chosen there.</summary>
 	public void CloseSigilInfo( GameObject button )
 	{
 		OnChooseSigilID = -1;

@@ -87,6 +87,8 @@ public class WorldMapTests : Scene
         map.SigilMapEffectArr = new[] { Effect("Effect/Sigil 0"), Effect("Effect/Sigil 1") };
         map.TitleSet = Effect("Title");
         map.TitleSet.ShowLabel = Make<UILabel>(P + "Title/Name");
+        map.SigilInfoSet = Effect("Sigil Info");
+        (map.SigilInfoSet.ButtonObject, map.SigilInfoSet.ShowTexture) = (Make(P + "Sigil Info/Close Btn", typeof(UIButton)), Make<UITexture>(P + "Sigil Info/Pic"));
         (map.MapID, map.AreaID) = (mapId, 1);
         Host.Frame();
         core.PrintInfo = false;
@@ -272,6 +274,31 @@ public class WorldMapTests : Scene
         Host.Frame();
         Assert.Equal("35 [4,7,0]", Sent().Last());
         Assert.True(map.ShowInfo && map.OnChooseSigilID == 7 && map.NodeSigilList[1].activeSelf);
+        Assert.DoesNotContain("Exception", Printed);
+    }
+
+    [Fact]
+    public void ASigilSlotClickChoosesItForDeleteAndCloseDropsIt()
+    {
+        Lay();
+        map.FreshData();
+        Click(map.NodeSigilList[3]);
+        Assert.False(Playing(map.SigilInfoSet));
+        Click(map.NodeSigilList[0]);
+        Assert.Equal((true, 0, sigil[1]), (Playing(map.SigilInfoSet), map.OnChooseSigilID, map.SigilInfoSet.ShowTexture.mainTexture));
+        Click(map.SigilInfoSet.ButtonObject);
+        Click(map.DelSigilButton.ButtonObject);
+        Host.Frame();
+        Assert.Equal((false, -1), (Playing(map.SigilInfoSet), map.OnChooseSigilID));
+        Assert.Empty(Sent());
+
+        // Slot 2 (sigil 3) deleted: the panel closes, the replay fades it, the queue keeps 1 and 2.
+        Click(map.NodeSigilList[2]);
+        Click(map.DelSigilButton.ButtonObject);
+        RunUntil(() => !Playing(map.SigilInfoSet));
+        RunUntil(() => !map.OnShowSigilEffect);
+        Assert.Equal("35 [4,2,0]", Sent().Single());
+        Assert.Equal(new[] { true, true, false }, On(map.NodeSigilList.Take(3)));
         Assert.DoesNotContain("Exception", Printed);
     }
 
