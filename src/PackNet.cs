@@ -60,20 +60,24 @@ public class PackNet : MonoBehaviour
 		GetComponent<PackData>().SetPackData(LastDataArr);
 	}
 
+	/// <summary>A request whose reply is [record, cards, skills, leadership, save, records]: on success the packs are taken from it.</summary>
+	IEnumerator DoPackRequest(int method, Array paramArr)
+	{
+		yield return StartCoroutine(DoRequest(method, paramArr));
+		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
+			SetPackReply();
+	}
+
 	/// <summary>Raises a card's quality (subid -1) or its extra track subid (0..5) by one step (type 0) or up to ten (type 10).</summary>
 	public IEnumerator DoCardQualityUp(int type, int cardnum, int cardid, int subid)
 	{
-		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_QUALITYUPCARD, new Array(type, cardnum, cardid, subid)));
-		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
-			SetPackReply();
+		return DoPackRequest(@base.SERVER_METHOD_QUALITYUPCARD, new Array(type, cardnum, cardid, subid));
 	}
 
 	/// <summary>Puts card cardnum (id cardid) into battle slot pos (1..6); a card that held the slot leaves it.</summary>
 	public IEnumerator DoChangePosCard(int pos, int cardnum, int cardid)
 	{
-		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CHANGEPOSCARD, new Array(pos, cardnum, cardid)));
-		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
-			SetPackReply();
+		return DoPackRequest(@base.SERVER_METHOD_CHANGEPOSCARD, new Array(pos, cardnum, cardid));
 	}
 
 	/// <summary>
@@ -82,17 +86,13 @@ public class PackNet : MonoBehaviour
 	/// </summary>
 	public IEnumerator DoChangeSkillEquip(int skillnum, int cardnum, int oldcardnum, int pos, int newskillnum, int skillid, int cardid, int newskillid)
 	{
-		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CHANGEPOSSKILL, new Array(skillnum, cardnum, oldcardnum, pos, newskillnum, skillid, cardid, newskillid)));
-		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
-			SetPackReply();
+		return DoPackRequest(@base.SERVER_METHOD_CHANGEPOSSKILL, new Array(skillnum, cardnum, oldcardnum, pos, newskillnum, skillid, cardid, newskillid));
 	}
 
 	/// <summary>Sets a skill's protect flag (type 11) or clears it (type 10).</summary>
 	public IEnumerator DoCardProtect(int cnum, int ctype, int cid)
 	{
-		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_CARDPROTECT, new Array(cnum, ctype, cid)));
-		if (PackStat == PackStatEnum.PACK_STAT_SUCCESS)
-			SetPackReply();
+		return DoPackRequest(@base.SERVER_METHOD_CARDPROTECT, new Array(cnum, ctype, cid));
 	}
 
 	/// <summary>
