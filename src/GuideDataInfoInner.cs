@@ -407,7 +407,7 @@ public class GuideDataInfoInner
 		FlagDataArr[6].Setting.PosArr[1] = new Vector2(-153f, 380);
 		FlagDataArr[6].Setting.UseHeadArr[1] = true;
 		FlagDataArr[6].Setting.HeadPosArr[1] = new Vector2(190f, -400f);
-		FlagDataArr[6].Setting.InfoArr[1] = "旅途前，注意左上角的黑幕，战斗失败可是会遇到黑幕的哦，反正这不是好东西啦，点开瞧瞧~";
+		FlagDataArr[6].Setting.InfoArr[1] = "点开积分~";
 		FlagDataArr[6].Setting.InfoPosArr[1] = new Vector2(0f, -400f);
 		//点显影按钮积分介绍完毕
 		FlagDataArr[7].Setting.Name = "关闭积分介绍说明";

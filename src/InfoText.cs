@@ -8,6 +8,7 @@ public class InfoText
 	public string INFOTEXT_CARDQUALITY_ERROR = string.Empty;
 	public string INFOTEXT_CARDPROTECT_ERROR = string.Empty;
 	public string INFOTEXT_CHANGEPOSCARD_ERROR = string.Empty;
+	public string INFOTEXT_CHANGEPOSSKILL_ERROR = string.Empty;
 	public string INFOTEXT_DEFAULT_ERROR_LEADERSHIP = string.Empty;
 	public string INFOTEXT_DEFAULT_ERROR_BATTLEEMPTY = string.Empty;
 	public string INFOTEXT_MAP_NAME_MAPLV = string.Empty;

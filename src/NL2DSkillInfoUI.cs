@@ -269,9 +269,13 @@ public class NL2DSkillInfoUI : NL2DBaseUI
         }
         // -1 in the new-card and new-skill arguments unequips the skill from pnum at pos.
         yield return this.StartCoroutine(this.UIManager.PlayerNet.DoChangeSkillEquip(skillnum, -1, pnum, pos, -1, skillid, -1, -1));
-        // Pack data is reloaded by ID after the request, since the old array still holds the
-        // equipped state.
-        this.UIManager.PlayerNet.GetPackStat(true);
+        // A refused request shows an error and keeps the screen. Otherwise pack data is reloaded by
+        // ID, since the old array still holds the equipped state.
+        if (this.UIManager.PlayerNet.GetPackStat(true) != PackStatEnum.PACK_STAT_SUCCESS)
+        {
+            this.UIManager.InfoUI.ShowInfo(InfoText.GetInfo().INFOTEXT_CHANGEPOSSKILL_ERROR);
+            yield break;
+        }
         this.UIManager.SkillPackUI.SetData();
         this.SkillDataArrOnShow = this.UIManager.PlayerPackData.GetSkillPackDataFromID(skillid);
         this.SetSkillInfoData(this.SkillDataArrOnShow);

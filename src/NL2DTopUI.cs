@@ -214,7 +214,6 @@ public class NL2DTopUI : NL2DBaseUI {
 	public override void GoRefreshData(GameObject button){
 		string username = core.Username;
 		string password = core.Password;
-		password = "123";
 		StartCoroutine_Auto(UIManager.PlayerNet.DoRequestLogon(username, password));
 		UIManager.ShowEffect(0);
 	}

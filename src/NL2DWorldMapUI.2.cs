@@ -339,6 +339,9 @@ public partial class NL2DWorldMapUI : NL2DBaseUI
 						} //if..
 					getNode = newArr;
 				}//if..
+				// The list is rebuilt, so its fade markers are cleared for the next entry.
+				for( j=0; j<NodeSigilListMaxNum; j++ )
+					createArr[j] = -1;
 
 				if( chkNum > 0 )
 				{

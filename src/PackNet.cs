@@ -96,10 +96,12 @@ public class PackNet : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Logs on again in the session that core holds, to refresh the player record, and shows it in the top bar.
+	/// Logs on again with the given name and password, to refresh the player record, and shows it in the top bar.
 	/// </summary>
 	public IEnumerator DoRequestLogon(string username, string password)
 	{
+		core.Username = username;
+		core.Password = password;
 		yield return StartCoroutine(DoRequest(@base.SERVER_METHOD_LOGON, null));
 		if (PackStat != PackStatEnum.PACK_STAT_SUCCESS)
 			yield break;

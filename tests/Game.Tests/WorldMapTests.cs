@@ -350,6 +350,13 @@ public class WorldMapTests : Scene
         Assert.False(map.NodeSigilList[1].activeSelf);
         RunUntil(() => !map.OnShowSigilEffect);
         Assert.DoesNotContain(map.NodeSigilList, s => s.activeSelf);
+
+        // Two fades in turn: the second drops only its own slot of the list that the first left, (2, 1) -> (2).
+        Server.Player("alice")["save"][5][6] = JsonNode.Parse("[[3,[[0,1],[2,3]]],[3,[[1,1]]]]");
+        Logon();
+        map.BattleEndBack();
+        RunUntil(() => !map.OnShowSigilEffect);
+        Assert.Equal((true, false, sigil[2]), (map.NodeSigilList[0].activeSelf, map.NodeSigilList[1].activeSelf, map.NodeSigilListFront[0].mainTexture));
         Assert.DoesNotContain("Exception", Printed);
     }
 
