@@ -456,6 +456,7 @@ public class ResManager : UnityEngine.MonoBehaviour
         AssetDict.Clear();
         ClearTypeAssetNames();
         AssetLoaded = false;
+        AssetStat = -1;
     }
     public virtual System.Collections.IEnumerator PrepareAsset()
     {
@@ -631,6 +632,10 @@ public class ResManager : UnityEngine.MonoBehaviour
             stat = "准备加载gameui 6";
             yield return StartCoroutine(RequestAsset(RuntimeServices.op_Addition(RuntimeServices.op_Addition(WWWURL, VersionType), "u_6.assetbundle"), "u_6", 1, GameAssetType.ASSET_UI));
         }
+        if (AssetStat < 0)
+        {
+            yield break;
+        }
         stat = "准备资源初始化";
         yield return StartCoroutine(PrepareObject());
         stat = "更新资源";
@@ -718,6 +723,7 @@ public class ResManager : UnityEngine.MonoBehaviour
         if (!string.IsNullOrEmpty(NowReqWWW.error))
         {
             print(NowReqWWW.error);
+            AssetStat = -1;
             yield break;
         }
         if (AssetDict.ContainsKey(name))

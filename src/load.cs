@@ -795,6 +795,7 @@ public class load : MonoBehaviour
 				if (NCheck.CheckString(text2) < 1)
 				{
 					print("name error");
+					OnLogin = false;
 					return;
 				}
 				string text3 = PassInput.value;

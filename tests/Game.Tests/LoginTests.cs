@@ -129,6 +129,11 @@ public class LoginTests : Scene
     public void TestLoginSendsNameAndPasswordMd5AsTheCredential()
     {
         Build(GameLoginMode.LOGIN_TEST01);
+        // A bad name only prints its error: no login is waited for.
+        Enter("", "pass3");
+        Host.Frame();
+        Assert.False(ld.OnLogin);
+        Assert.Equal("资源加载 ： ok", ld.StatLabel.text);
         Enter("carol", "pass3");
         RunUntilLoading();
         Assert.Equal("[\"carol\",\"\",\"" + GameTool.Md5Sum("pass3") + "\"]", core.Password);

@@ -64,12 +64,17 @@ public class ResManagerTests : Scene
     [Fact]
     public void BundlesAreFetchedFiledByTypeShownAndUnloaded()
     {
+        // A bundle that fails (e_2 is not on the server) stops the load before its objects are made.
         var res = MakeRes(true, new ResUseSet { b_1 = true, i_1 = true, a_1 = true, e_1 = true, e_2 = true });
         res.ShowStat = false;
+        RunUntil(() => res.AssetStat == -1 && Printed.Contains("404"));
+        Host.Frame();
+        Assert.Equal("not inited", res.GetStat());
+        Assert.False(res.AssetLoaded || res.AssetDict.ContainsKey("e_2"));
+        res.ResSet.e_2 = false;
+        res.StartCoroutine(res.PrepareAsset());
         RunUntil(() => res.AssetLoaded);
         Assert.Contains("load asset : " + Server.UpdateUrl + "asset/e_1.assetbundle?ver=5", Printed);
-        Assert.Contains("404", Printed);
-        Assert.False(res.AssetDict.ContainsKey("e_2"));
         var effect = res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "Wbullet_1") as GameObject;
         Assert.Equal("Wbullet_1", effect.name);
         Assert.Null(res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "nothing"));
@@ -80,11 +85,14 @@ public class ResManagerTests : Scene
         Assert.True(GameObject.Find("Info").activeSelf);
         Assert.NotNull(GameObject.Find("base"));
         Assert.NotNull(GameObject.Find("Audio"));
-        res.ResSet.e_2 = false;
         res.Unload();
         Assert.Empty(res.AssetDict);
         Assert.Null(res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "Wbullet_1"));
         Assert.False(res.AssetLoaded);
+        // Unloaded bundles can be loaded again.
+        res.StartCoroutine(res.PrepareAsset());
+        RunUntil(() => res.AssetLoaded);
+        Assert.NotNull(res.GetTypeAsset(GameAssetType.ASSET_EFFECT, "Wbullet_1"));
     }
 
     [Fact]
