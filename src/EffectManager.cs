@@ -286,12 +286,12 @@ public class EffectManager : MonoBehaviour
 			if (OnActive)
 			{
 				StartCoroutine(CreateEffect(effectName, position, new Vector3(0f, 0f, 0f), lastTime, srcDown));
-				// The count is released as soon as CreateEffect is started, not when it ends. So
-				// the battle waits only through delayTime.
-				if ((bool)this && (bool)_BattleCore && !(lastTime >= -0.1f))
-				{
-					_BattleCore.WaitEffectNum--;
-				}
+			}
+			// The count is released once the delay ends, whether or not CreateEffect is started,
+			// not when the effect ends. So the battle waits only through delayTime.
+			if ((bool)this && (bool)_BattleCore && !(lastTime >= -0.1f))
+			{
+				_BattleCore.WaitEffectNum--;
 			}
 		}
 	}
